@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+[Serializable]
+public class m_wyniki : MonoBehaviour
+{
+	public GameObject kamera;
+	public virtual void OnMouseDown()
+	{
+		// Moves the camera to the score view; m_wyniki_back plays the reverse clip.
+		kamera.animation.Play("kamera_rekordy");
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+[Serializable]
+public class moreanim : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// The link animation plays only when "pominintro" is 0 or not yet set.
+		if (PlayerPrefs.GetInt("pominintro") == 0)
+		{
+			((Component) this).gameObject.animation.Play("menu_link");
+		}
+	}
+	public virtual void Update()
+	{
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,42 @@
+[System.Serializable]
+public class wykryj_kobite : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject kobita;
+
+    public wykryj_kobite()
+    {
+    }
+
+    public virtual void Start()
+    {
+        this.StartCoroutine_Auto(this.wykryj());
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Checks visibility every 0.5 s for up to 1200 tries (about 10 minutes) and activates the
+    /// target once on first sight.
+    /// </summary>
+    public virtual System.Collections.IEnumerator wykryj()
+    {
+        bool y = true;
+        int i = 0;
+        while (i < 1200)
+        {
+            yield return new UnityEngine.WaitForSeconds(0.5f);
+            if (this.renderer.isVisible == y)
+            {
+                this.kobita.SetActive(true);
+                break;
+            }
+            i++;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
