@@ -14,5 +14,32 @@ public abstract class EngineTest : IDisposable
 	/// <summary>A tap on an object, as the engine passes it on.</summary>
 	protected static void Tap(GameObject button) { button.SendMessage("OnMouseDown"); }
 
+	/// <summary>Level 1 loaded with the settings the menu's first run stores.</summary>
+	protected static GameScene LoadGame(bool spawning = false)
+	{
+		foreach (var (key, value) in Program.Settings) PlayerPrefs.SetInt(key, value);
+		Application.LoadLevel(1);
+		return GameScene.Build(spawning);
+	}
+
+	/// <summary>An enemy spawned by the generator's own method, at a point, with the speed that picks its clip.</summary>
+	protected static GameObject Spawn(GameScene scene, string kind, GameObject at, float faktspeed = 2)
+	{
+		scene.generator.miejsce = at;
+		scene.generator.faktspeed = faktspeed;
+		if (kind == "zombiak") scene.generator.nowy_zombi();
+		if (kind == "demon") scene.generator.nowy_demon();
+		if (kind == "kobita") scene.generator.nowy_kobita();
+		return System.Linq.Enumerable.Last(Engine.Objects, go => go.name == kind + "(Clone)");
+	}
+
+	/// <summary>A bullet entering a hit zone, passed on to both, as the physics would.</summary>
+	protected static void Hit(GameObject enemy, string part, GameObject bullet)
+	{
+		GameObject zone = Scene.Find(part, enemy);
+		zone.SendMessage("OnTriggerEnter", bullet.collider);
+		bullet.SendMessage("OnTriggerEnter", zone.collider);
+	}
+
 	protected static float Alpha(GameObject go) { return go.renderer.material.color.a; }
 }

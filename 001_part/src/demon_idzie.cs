@@ -45,7 +45,7 @@ public class demon_idzie : MonoBehaviour {
 
 	public IEnumerator losowyskret(){
 		if(kolizja==false && zgoda==true){
-			zombiak_boczny.kieruj=false;
+			demon_boczny.kieruj=false;
 			zgoda=false;
 			// The upper bound is exclusive, so kierunek is 1 (left) or 2 (right).
 			kierunek = (byte)UnityEngine.Random.Range(1, 3);
@@ -63,7 +63,7 @@ public class demon_idzie : MonoBehaviour {
 			// Turning toward the player stays off for 1–2 s after the turn. A new random turn
 			// waits another 2–4 s.
 			yield return new WaitForSeconds (UnityEngine.Random.Range(1, 3));
-			zombiak_boczny.kieruj=true;
+			demon_boczny.kieruj=true;
 			yield return new WaitForSeconds (UnityEngine.Random.Range(2, 5));
 			zgoda=true;
 		}

@@ -54,7 +54,7 @@ yield return new WaitForSeconds(0.01f);
 if (kolizja == false && zgoda == ok)
 {
 //czy wylacza klocka
-zombiak_boczny.kieruj = false;
+kobita_boczny.kieruj = false;
 zgoda = false;
 // Random.Range with ints excludes the upper bound, so kierunek is 1 or 2.
 kierunek = (byte)Random.Range(1, 3);
@@ -80,7 +80,7 @@ transform.rotation = transform.rotation
 		
  			yield return new WaitForSeconds(Random.Range (1,  3));
 //wlacza klocka
-zombiak_boczny.kieruj = true;
+kobita_boczny.kieruj = true;
  			// Steering is back on here, but a new random turn is held off for another 2 to 4
  			// seconds.
  			yield return new WaitForSeconds(Random.Range (2,  5));
