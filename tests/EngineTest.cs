@@ -14,10 +14,14 @@ public abstract class EngineTest : IDisposable
 	/// <summary>A tap on an object, as the engine passes it on.</summary>
 	protected static void Tap(GameObject button) { button.SendMessage("OnMouseDown"); }
 
-	/// <summary>Level 1 loaded with the settings the menu's first run stores.</summary>
+	/// <summary>
+	/// Level 1 loaded with the settings the menu's first run stores; without spawning, the statics are
+	/// set as the generator's Start would set them.
+	/// </summary>
 	protected static GameScene LoadGame(bool spawning = false)
 	{
 		foreach (var (key, value) in Program.Settings) PlayerPrefs.SetInt(key, value);
+		(generator.zycie, generator.glownyspeed, generator.iluchodzi) = (100, 2, 0);
 		Application.LoadLevel(1);
 		return GameScene.Build(spawning);
 	}
@@ -39,6 +43,22 @@ public abstract class EngineTest : IDisposable
 		GameObject zone = Scene.Find(part, enemy);
 		zone.SendMessage("OnTriggerEnter", bullet.collider);
 		bullet.SendMessage("OnTriggerEnter", zone.collider);
+	}
+
+	/// <summary>The screen point at the centre of a GUITexture.</summary>
+	protected static Vector2 At(GameObject gui)
+	{
+		return new Vector2(gui.transform.position.x * Screen.width, gui.transform.position.y * Screen.height);
+	}
+
+	/// <summary>Fingers that touch down for one frame, then lift.</summary>
+	protected static void Touch(params Vector2[] fingers)
+	{
+		var touches = new UnityEngine.Touch[fingers.Length];
+		for (int i = 0; i < fingers.Length; i++) touches[i] = new UnityEngine.Touch(i, fingers[i], TouchPhase.Began);
+		Input.SetTouches(touches);
+		Engine.Frame();
+		Input.SetTouches();
 	}
 
 	protected static float Alpha(GameObject go) { return go.renderer.material.color.a; }

@@ -54,7 +54,6 @@ public class GameTests : EngineTest
 	public void ACopyWalksForwardAndTurnsTowardThePlayer()
 	{
 		GameScene scene = LoadGame();
-		generator.glownyspeed = 2;
 		GameObject point = Scene.Make("bok");
 		point.transform.position = new Vector3(500, 0, 0);
 		zombiak_idzie.kolizja = true;
@@ -76,7 +75,6 @@ public class GameTests : EngineTest
 	public void ARandomTurnPausesTheSteeringOfItsOwnKindOnly()
 	{
 		GameScene scene = LoadGame();
-		generator.glownyspeed = 2;
 		demon_idzie.kolizja = kobita_idzie.kolizja = false;
 		Spawn(scene, "demon", Scene.Find("respawn3"));
 		Spawn(scene, "kobita", Scene.Find("respawn5"));
@@ -97,7 +95,6 @@ public class GameTests : EngineTest
 	{
 		GameScene scene = LoadGame();
 		Engine.Frame();
-		generator.glownyspeed = 2;
 		generator.zycie = 30;
 		jest_polewej.czysa = true;
 		jest_poprawej.czysa = false;
