@@ -87,8 +87,8 @@ public sealed class GameScene
 		polereload = Gui("polereload", buttons, 0.9f, 0.6f, 0.15f, 0.2f);
 		polezoom = Gui("polezoom", buttons, 0.75f, 0.25f, 0.1f, 0.2f);
 		joypole = Gui("joypole", null, 0.25f, 0.5f, 0.5f, 1f);
-		Gui("joystik", null, 0.25f, 0.5f, 0.1f, 0.1f);
-		Gui("joystik_obszar", null, 0.25f, 0.5f, 0.2f, 0.34f);
+		Gui("joystik", null, 0.25f, 0.5f, 0.1f, 0.1f).SetActive(false);
+		Gui("joystik_obszar", null, 0.25f, 0.5f, 0.2f, 0.34f).SetActive(false);
 		Gui("reload czaszka", null, 0.5f, 0.9f, 0.05f, 0.05f);
 		Scene.Make("strzaly_txt zyciepasek kills_licznik", typeof(GUIText));
 		Scene.Find("strzaly_txt").guiText.text = "9";

@@ -104,7 +104,7 @@ namespace UnityEngine
 		public static float Angle(Quaternion a, Quaternion b)
 		{
 			float dot = Math.Min(Math.Abs(Num.Quaternion.Dot(a.N, b.N)), 1f);
-			return 2f * MathF.Acos(dot) / Rad;
+			return dot > 1f - 1e-6f ? 0 : 2f * MathF.Acos(dot) / Rad;
 		}
 
 		/// <summary>b first, then a.</summary>
