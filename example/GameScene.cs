@@ -18,13 +18,14 @@ public sealed class GameScene
 	public static GameScene Build(bool spawning = true)
 	{
 		var s = new GameScene();
+		GameObject opcjeObject = Scene.Make("opcje");
+		Scene.Make("tlo sercebaza oddechbaza", opcjeObject, typeof(AudioSource));
+		Scene.Find("tlo").audio.volume = 0;
 		s.Player();
 		s.Hud();
 		s.Results();
-		GameObject opcjeObject = Scene.Make("opcje", typeof(opcje));
-		Scene.Make("tlo sercebaza oddechbaza", opcjeObject, typeof(AudioSource));
-		Scene.Find("tlo").audio.volume = 0;
-		s.opcje = Scene.Wire(opcjeObject.GetComponent<opcje>());
+		s.opcje = opcjeObject.AddComponent<opcje>();
+		s.Scripts();
 		s.Enemy("zombiak", typeof(zombiak_idzie), typeof(zombiak_boczny), typeof(zombiak_przedni), typeof(zombiak_wlewo), typeof(zombiak_wprawo),
 			typeof(obrazenia), "ryk", 9, "zabity", 7, "atak1_audio", "przedramie",
 			"zombi_biegnie zombi_biegnie2 zombi_atak1 zombi_atak2 zombi_stoi", "");
@@ -59,7 +60,6 @@ public sealed class GameScene
 		kamera.tag = "MainCamera";
 		kamera.rigidbody.isKinematic = true;
 		kamera.rigidbody.useGravity = false;
-		Scene.Wire(kamera.AddComponent<GyroCam>());
 		Scene.Clips(Scene.Make("rekazpistoletembaza", kamera), 0.5f, "rekazpistoletem_schowaj_rel");
 		GameObject arm = Scene.Make("rekazpistoletem", kamera);
 		Scene.Clips(arm, 0.25f, "rekazpistoletem_odrzut", "rekazpistoletem_zoomuj", "rekazpistoletem_zoomuj_luz", "rekazpistoletem_oddal", "rekazpistoletem_luz", "rekazpistoletem_pokaz", "rekazpistoletem_schowaj");
@@ -76,7 +76,6 @@ public sealed class GameScene
 		Scene.Clips(Scene.Make("iskrabaza"), 0.1f, "iskra_prysk");
 		Scene.Find("krewbaza").SetActive(false);
 		Scene.Find("iskrabaza").SetActive(false);
-		Scene.Wire(pocisk.AddComponent<krew_pocisk>());
 	}
 
 	void Hud()
@@ -106,18 +105,29 @@ public sealed class GameScene
 		Scene.Make("prawa", typeof(Collider), typeof(jest_poprawej));
 		Scene.Make("reklama").SetActive(false);
 		Scene.Make("fps", typeof(GUIText), typeof(test_fps));
-		Scene.Wire(joypole.AddComponent<joy_pole>(), null, ("joystik_pole", joypole));
-		Scene.Wire(Scene.Find("joystik").AddComponent<joy_kamera>());
-		Scene.Wire(polezoom.AddComponent<joy_zoom>());
-		Scene.Wire(spust.AddComponent<fo>());
-		Scene.Wire(polereload.AddComponent<joy_reload>(), null, ("gun", Scene.Find("klama")));
 		GameObject pause = Scene.Make("menu_pauza");
 		Scene.Clips(pause, 0.5f, "pauza_pokaz", "pauza_ukryj");
-		Scene.Wire(Scene.Make("pauza", buttons, typeof(Collider)).AddComponent<gra_menu>());
-		Scene.Wire(Scene.Make("wznow", pause, typeof(Collider)).AddComponent<joy_menu_resume>());
-		Scene.Wire(Scene.Make("restart", pause, typeof(Collider)).AddComponent<joy_menu_restart>());
-		Scene.Wire(Scene.Make("wyjdz", pause, typeof(Collider)).AddComponent<joy_menu_main>());
+		Scene.Make("pauza", buttons, typeof(Collider), typeof(gra_menu));
+		Scene.Make("wznow", pause, typeof(Collider), typeof(joy_menu_resume));
+		Scene.Make("restart", pause, typeof(Collider), typeof(joy_menu_restart));
+		Scene.Make("wyjdz", pause, typeof(Collider), typeof(joy_menu_main));
 		pause.SetActive(false);
+	}
+
+	/// <summary>The player's and the screen's scripts, added and wired once every object they name exists.</summary>
+	void Scripts()
+	{
+		kamera.AddComponent<GyroCam>();
+		pocisk.AddComponent<krew_pocisk>();
+		joypole.AddComponent<joy_pole>();
+		Scene.Find("joystik").AddComponent<joy_kamera>();
+		polezoom.AddComponent<joy_zoom>();
+		spust.AddComponent<fo>();
+		polereload.AddComponent<joy_reload>();
+		foreach (GameObject go in Engine.Objects)
+			foreach (Component script in go.GetComponentsInChildren(typeof(MonoBehaviour)))
+				if (script.gameObject == go)
+					Scene.Wire(script, null, ("joystik_pole", joypole), ("gun", Scene.Find("klama")));
 	}
 
 	/// <summary>The results panel, its labels as generator looks them up by name, the record banners and the info panel.</summary>
@@ -129,8 +139,8 @@ public sealed class GameScene
 			Scene.Make(stat + " " + stat + "_w " + stat + "_p", panel, typeof(GUIText));
 		Scene.Make("total total_w tytul", panel, typeof(GUIText));
 		Scene.Make("pot_glowa pot_tlow pot_rece pot_nogi celnosc_ikona", panel, typeof(GUITexture));
-		Scene.Wire(Scene.Make("koniec_menu", panel, typeof(Collider)).AddComponent<gra_koniec_menu>());
-		Scene.Wire(Scene.Make("koniec_restart", panel, typeof(Collider)).AddComponent<gra_koniec_restart>());
+		Scene.Make("koniec_menu", panel, typeof(Collider), typeof(gra_koniec_menu));
+		Scene.Make("koniec_restart", panel, typeof(Collider), typeof(gra_koniec_restart));
 		panel.SetActive(false);
 		foreach (string banner in new[] { "rekord_info_kills", "rekord_info_pkt", "rekord_info_duble" })
 			Scene.Make(banner).SetActive(false);
