@@ -22,8 +22,6 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 		/// <summary>Exceptions the scripts threw; the engine logs them and goes on, as Unity does.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
-		/// <summary>Seconds the host has run, unscaled.</summary>
-		public static float realtime { get { return (float)realTime; } }
 
 		sealed class Routine
 		{
