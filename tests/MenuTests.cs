@@ -93,6 +93,15 @@ public class MenuTests : EngineTest
 		Assert.False(Shown("krew"));
 		Assert.Equal(("214", "214", "66%"), (Text("pkt_glowny"), Go("pkt_total").guiText.text, Go("pkt_celnosc").guiText.text));
 		Assert.Equal(("12", "40%", "57"), (Text("kills_glownyc"), Go("kills_celnosc").guiText.text, Text("fulltotalc")));
+
+		Engine.Reset();
+		foreach (var (key, value) in new[] { ("niepierwszy", 1), ("celownikz", 10), ("audio_tlo", 0), ("grafa", 6), ("camspeed", 14) })
+			PlayerPrefs.SetInt(key, value);
+		BuildMenu();
+		Engine.Frame();
+		Assert.True(!Shown("plus") && Shown("minus") && Shown("prawo") && !Shown("lewo") && !Shown("gprawo") && Shown("glewo") && !Shown("cprawo") && Shown("clewo"));
+		Assert.Equal(("FANTASTIC", 5), (Text("detale"), QualitySettings.GetQualityLevel()));
+		Assert.Equal(1.5f, Go("celownik").transform.localScale.x);
 	}
 
 	[Fact]

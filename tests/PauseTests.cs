@@ -74,6 +74,17 @@ public class PauseTests : EngineTest
 		Engine.Run(0.3f);
 		Assert.Empty(Scene0());
 		Assert.Equal(1, Application.loadedLevel);
+
+		GameScene.Build();
+		Engine.Frame();
+		(opcje.zabitych, opcje.headshot, opcje.torsoshot, opcje.handshot, opcje.legshot, opcje.trafiono, opcje.strzalow) = (5, 0, 1, 0, 0, 5, 5);
+		PlayerPrefs.SetInt("pkt_total", 85);
+		Tap(Scene.Find("pauza"));
+		Engine.Run(1);
+		Tap(Scene.Find("restart"));
+		Assert.Equal((5, 85, 4), (PlayerPrefs.GetInt("kills_kills"), PlayerPrefs.GetInt("pkt_total"), PlayerPrefs.GetInt("pkt_kills")));
+		Assert.True(Scene.Find("rekord_info_kills").activeSelf);
+		Assert.False(Scene.Find("rekord_info_pkt").activeSelf || Scene.Find("rekord_info_duble").activeSelf);
 	}
 
 	[Fact]
