@@ -35,7 +35,7 @@ public class GameTests : EngineTest
 
 		generator.glownyspeed = 4.3f;
 		scene.generator.czas = 3;
-		while (Copies().Length < 2) Engine.Frame();
+		for (int frame = 0; Copies().Length < 2 && frame < 500; frame++) Engine.Frame();
 		Assert.Equal(4.3f * 1.006f, generator.glownyspeed, 4);
 		Assert.Equal(3 * 0.998f, scene.generator.czas, 4);
 		AssertWalk(Copies().Last(), scene.generator.faktspeed);
@@ -105,7 +105,7 @@ public class GameTests : EngineTest
 		Assert.True(Scene.Find("atak1_audio", zombie).GetComponent<FMOD_StudioEventEmitter>().isPlaying);
 		Assert.False(zombie.GetComponent<zombiak_idzie>().idz);
 		int health = generator.zycie, hits = 0;
-		while (!opcje.uderzyl)
+		for (int frame = 0; !opcje.uderzyl && frame < 3000; frame++)
 		{
 			Engine.Frame();
 			if (generator.zycie == health) continue;
@@ -130,6 +130,32 @@ public class GameTests : EngineTest
 		Assert.False(Scene.Find("atak1_audio", zombie).GetComponent<FMOD_StudioEventEmitter>().isPlaying);
 		Engine.Run(5);
 		Assert.Equal(health, generator.zycie);
+	}
+
+	[Theory]
+	[InlineData("demon", "demon_atak1", 1, 14)]
+	[InlineData("kobita", "kobita_chodzi_atak", 1, 11)]
+	public void DemonsAndWomenAttackWithTheirOwnClipAndDamage(string kind, string clip, int least, int most)
+	{
+		UnityEngine.Random.seed = 11;
+		GameScene scene = LoadGame();
+		Engine.Frame();
+		generator.zycie = 40;
+		GameObject enemy = Spawn(scene, kind, Scene.Find("respawn3"));
+		Engine.Frame();
+		Scene.Find("wykrywaczprzedni", enemy).SendMessage("OnTriggerEnter", scene.stop.collider);
+		Assert.True(enemy.animation.IsPlaying(clip));
+		int health = generator.zycie;
+		for (int frame = 0; !opcje.uderzyl && frame < 3000; frame++)
+		{
+			Engine.Frame();
+			if (generator.zycie == health) continue;
+			Assert.InRange(health - generator.zycie, least, most);
+			health = generator.zycie;
+		}
+		Assert.True(health <= 0 && scene.kamera.rigidbody.useGravity);
+		Engine.Run(3);
+		Assert.True(enemy.animation.IsPlaying(kind + "_stoi"));
 	}
 
 	/// <summary>A round that ends with these stats against these records.</summary>
