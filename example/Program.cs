@@ -22,13 +22,13 @@ public static class Program
 
 /// <summary>
 /// The engine's part in a round: frames at 60 a second, taps on the fire button, each bullet passed
-/// to a living enemy's hit zone (or to nothing), and an enemy's front sensor passed the player's
-/// "stop" trigger once it is near.
+/// to a living enemy's hit zone, and an enemy's front sensor passed the player's "stop" trigger once
+/// it is near.
 /// </summary>
 public sealed class Round
 {
 	readonly GameScene scene;
-	readonly string[] shots = { "glowa", "klata", null, "udo_L" };
+	readonly string[] shots = { "glowa", "klata", "bipol_L", "udo_L" };
 	readonly HashSet<GameObject> seen = new HashSet<GameObject>(), attacking = new HashSet<GameObject>();
 	int shot, kills, health = 100;
 	float nextShot;
@@ -124,8 +124,7 @@ public sealed class Round
 		GameObject bullet = Engine.Objects.Last(go => go.name == "pocisk(Clone)");
 		string part = shots[shot++];
 		nextShot = Time.time + 0.5f;
-		Say("shot " + opcje.strzalow + ": " + fo.strzaly + " rounds left (label " + Scene.Find("strzaly_txt").guiText.text + ")" + (part == null ? ", a miss" : ", into " + target.name + "'s " + part));
-		if (part == null) return;
+		Say("shot " + opcje.strzalow + ": " + fo.strzaly + " rounds left (label " + Scene.Find("strzaly_txt").guiText.text + "), into " + target.name + "'s " + part);
 		GameObject zone = Scene.Find(part, target);
 		zone.SendMessage("OnTriggerEnter", bullet.collider);
 		bullet.SendMessage("OnTriggerEnter", zone.collider);
