@@ -7,9 +7,8 @@ using UnityEngine;
 
 public sealed class GameScene
 {
-	public GameObject player, kamera, stop, spust, polereload, polezoom, joypole, pocisk, generatorObject;
+	public GameObject player, kamera, stop, spust, polereload, polezoom, joypole, pocisk;
 	public generator generator;
-	public opcje opcje;
 
 	/// <summary>The three enemy templates, kept inactive: zombiak, kobita, demon.</summary>
 	public readonly Dictionary<string, GameObject> templates = new Dictionary<string, GameObject>();
@@ -24,7 +23,7 @@ public sealed class GameScene
 		s.Player();
 		s.Hud();
 		s.Results();
-		s.opcje = opcjeObject.AddComponent<opcje>();
+		opcjeObject.AddComponent<opcje>();
 		s.Scripts();
 		s.Enemy("zombiak", typeof(zombiak_idzie), typeof(zombiak_boczny), typeof(zombiak_przedni), typeof(zombiak_wlewo), typeof(zombiak_wprawo),
 			typeof(obrazenia), "ryk", 9, "zabity", 7, "atak1_audio", "przedramie",
@@ -42,9 +41,9 @@ public sealed class GameScene
 			point.transform.position = Quaternion.Euler(0, i * 30 - 90, 0) * new Vector3(0, 0, 500);
 			point.transform.rotation = Quaternion.LookRotation(-point.transform.position);
 		}
-		s.generatorObject = Scene.Make("generator");
-		if (!spawning) s.generatorObject.SetActive(false);
-		s.generator = Scene.Wire(s.generatorObject.AddComponent<generator>(), null, ("celownik", Scene.Find("celnosc_ikona")));
+		GameObject spawner = Scene.Make("generator");
+		if (!spawning) spawner.SetActive(false);
+		s.generator = Scene.Wire(spawner.AddComponent<generator>(), null, ("celownik", Scene.Find("celnosc_ikona")));
 		return s;
 	}
 
