@@ -123,10 +123,7 @@ public sealed class GameScene
 		polezoom.AddComponent<joy_zoom>();
 		spust.AddComponent<fo>();
 		polereload.AddComponent<joy_reload>();
-		foreach (GameObject go in Engine.Objects)
-			foreach (Component script in go.GetComponentsInChildren(typeof(MonoBehaviour)))
-				if (script.gameObject == go)
-					Scene.Wire(script, null, ("joystik_pole", joypole), ("gun", Scene.Find("klama")));
+		Scene.WireAll(("joystik_pole", joypole), ("gun", Scene.Find("klama")));
 	}
 
 	/// <summary>The results panel, its labels as generator looks them up by name, the record banners and the info panel.</summary>

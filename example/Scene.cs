@@ -54,6 +54,14 @@ public static class Scene
 		return script;
 	}
 
+	/// <summary>Wires every script in the scene, searching the whole scene.</summary>
+	public static void WireAll(params (string field, GameObject to)[] overrides)
+	{
+		foreach (GameObject go in Engine.Objects)
+			foreach (Component script in go.GetComponentsInChildren(typeof(MonoBehaviour)))
+				if (script.gameObject == go) Wire(script, null, overrides);
+	}
+
 	/// <summary>The object of that name inside root, or else anywhere in the scene, active or not.</summary>
 	public static GameObject Find(string name, GameObject root = null)
 	{

@@ -43,9 +43,7 @@ public class MenuTests : EngineTest
 		Scene.Make("rate", typeof(m_rate));
 		Scene.Make("quit", typeof(m_quit));
 		Scene.Clips(Scene.Make("link", typeof(moreanim)), 1, "menu_link");
-		foreach (GameObject go in Engine.Objects.ToArray())
-			foreach (Component script in go.GetComponentsInChildren(typeof(MonoBehaviour)))
-				Scene.Wire(script);
+		Scene.WireAll();
 	}
 
 	static string Text(string name) { return Scene.Find(name).GetComponent<TextMesh>().text; }
