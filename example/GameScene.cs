@@ -71,10 +71,12 @@ public sealed class GameScene
 		pocisk.SetActive(false);
 		pocisk.tag = "pocisk";
 		pocisk.rigidbody.isKinematic = true;
-		Scene.Clips(Scene.Make("krewbaza"), 0.12f, "krew_prysk");
-		Scene.Clips(Scene.Make("iskrabaza"), 0.1f, "iskra_prysk");
-		Scene.Find("krewbaza").SetActive(false);
-		Scene.Find("iskrabaza").SetActive(false);
+		foreach (var (template, clip, length) in new[] { ("krewbaza", "krew_prysk", 0.12f), ("iskrabaza", "iskra_prysk", 0.1f) })
+		{
+			GameObject splash = Scene.Make(template);
+			Scene.Clips(splash, length, clip);
+			splash.SetActive(false);
+		}
 	}
 
 	void Hud()
