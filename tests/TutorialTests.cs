@@ -187,8 +187,10 @@ public class TutorialTests : EngineTest
 		Assert.True(Scene.Find("przyciemnienie").animation.IsPlaying("przyciemnienie_stop"));
 		Engine.Run(2.8f, 0.1f);
 		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(0, PlayerPrefs.GetInt("byltutrial"));
 		Engine.Run(0.3f, 0.1f);
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(1, PlayerPrefs.GetInt("byltutrial"));
 
 		Engine.Reset();
 		BuildTutorial();

@@ -40,6 +40,7 @@ public class tutorial_zakonczenie : UnityEngine.MonoBehaviour
                 yield return new UnityEngine.WaitForSeconds(3);
                 // Loading the scene destroys this object, so the loop never repeats after a
                 // success.
+                UnityEngine.PlayerPrefs.SetInt("byltutrial", 1);
                 UnityEngine.Application.LoadLevel(1);
             }
         }
