@@ -158,7 +158,7 @@ public class OnlineTests : EngineTest
 		Tap(share);
 		Assert.False(On("rec_zaloguj") || OnTexture("rec_zalogujc"));
 		var boards = PlayGamesPlatform.Instance.boards;
-		Assert.Equal(new long[] { 214, 12, 57 }, new[] { "LEADERBOARD_ID_POINTS", "LEADERBOARD_ID_KILLS", "LEADERBOARD_ID_TOTAL" }.Select(id => boards[id]));
+		Assert.Equal(new long[] { 214, 12, 57 }, new[] { "LEADERBOARD_ID_BEST_POINTS", "LEADERBOARD_ID_KILLS", "LEADERBOARD_ID_GAMES" }.Select(id => boards[id]));
 		Assert.True(On("rec_ok") && !On("rec_pokaz") && !On("rec_send"));
 		Engine.Run(1.1f);
 		Assert.True(!On("rec_ok") && On("rec_pokaz") && OnTexture("rec_pokazc"));
@@ -167,7 +167,7 @@ public class OnlineTests : EngineTest
 		PlayerPrefs.SetInt("pokazanyshare", 1);
 		PlayerPrefs.SetInt("pkt_total", 300);
 		Tap(share);
-		Assert.Equal(214, boards["LEADERBOARD_ID_POINTS"]);
+		Assert.Equal(214, boards["LEADERBOARD_ID_BEST_POINTS"]);
 	}
 
 	[Fact]

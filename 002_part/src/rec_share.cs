@@ -98,7 +98,7 @@ public class rec_share : MonoBehaviour
 
 		// Each of the three reports starts its own status coroutine when its callback arrives, so
 		// the labels can change up to three times per click.
-		Social.ReportScore(PlayerPrefs.GetInt("pkt_total"), "LEADERBOARD_ID_POINTS", (bool success) => {
+		Social.ReportScore(PlayerPrefs.GetInt("pkt_total"), "LEADERBOARD_ID_BEST_POINTS", (bool success) => {
 			if(success){
 				StartCoroutine (send_pokaok ());
 			}else{
@@ -114,7 +114,7 @@ public class rec_share : MonoBehaviour
 			}
 		});
 
-		Social.ReportScore(PlayerPrefs.GetInt("total"), "LEADERBOARD_ID_TOTAL", (bool success) => {
+		Social.ReportScore(PlayerPrefs.GetInt("total"), "LEADERBOARD_ID_GAMES", (bool success) => {
 			if(success){
 				StartCoroutine (send_pokaok ());
 			}else{
