@@ -114,11 +114,11 @@ StartCoroutine (cel());
 
 
 	// Steps of 2 every 0.01 seconds; from 60 this stops at 24, one step past 25.
-	while (kamera.camera.fieldOfView > 25){
+	while (kamera.camera.fieldOfView > 25 && zoom == cos){
 					
 			
-			// If the player toggles back mid-zoom, this loop stops changing the view but keeps
-			// spinning until zoomujminus pushes the view back up.
+			// If the player toggles back mid-zoom, this loop ends and zoomujminus pushes the view
+			// back up.
 			if (zoom == cos)
 kamera.camera.fieldOfView = kamera.camera.fieldOfView - 2;
 			yield return new WaitForSeconds (0.01f);
@@ -139,7 +139,7 @@ bool or = true;
  Color @as;
 
 	//lub czekaj
-	while (celownik.guiTexture.color.a > 0){
+	while (celownik.guiTexture.color.a > 0 && zoom == or){
 	
 	if (zoom == or)
 	{
@@ -161,7 +161,7 @@ StartCoroutine (celminus());
 
 	
 	// From 24 this climbs in steps of 2 to 60.
-	while (kamera.camera.fieldOfView < 60){
+	while (kamera.camera.fieldOfView < 60 && zoom == false){
 							
 			
 			if (zoom == false)
@@ -184,9 +184,9 @@ StartCoroutine (celminus());
 				
 	
 	//lub czekaj
-	while (celownik.guiTexture.color.a < 1){
+	while (celownik.guiTexture.color.a < 1 && zoom == false){
 	
-	// Fading back in pauses while aiming, mirroring cel.
+	// Fading back in ends when aiming starts again, mirroring cel.
 	if (zoom == false)
 	{
 	i = celownik.guiTexture.color.a + 0.05f;
