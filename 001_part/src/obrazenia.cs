@@ -181,11 +181,12 @@ public class obrazenia : MonoBehaviour
 	{
 		var i = 0;
 		// Polls every 0.5 s for at most 1200 checks, about 10 minutes. The body is removed only
-		// while its skin is off screen, and stays if it is visible the whole time.
+		// while its skin is off screen, and stays if it is visible the whole time. It also waits
+		// while the headshot marker shows, since glowa runs on this body and restores it.
 		while (i < 1200)
 		{
 			yield return new WaitForSeconds(0.5f);
-			if (!skora.renderer.isVisible)
+			if (!skora.renderer.isVisible && !headshot.activeSelf)
 			{
 				UnityEngine.Object.Destroy(cialo);
 				break;

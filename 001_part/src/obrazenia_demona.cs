@@ -157,7 +157,7 @@ public class obrazenia_demona : MonoBehaviour
 	}
 	/// <summary>
 	/// One copy starts per hit. The body is destroyed only when the skin is off screen, checked
-	/// every 0.5 s for at most about 10 minutes.
+	/// every 0.5 s for at most about 10 minutes, and not while glowa's headshot marker shows.
 	/// </summary>
 	public virtual IEnumerator znikaj()
 	{
@@ -165,7 +165,7 @@ public class obrazenia_demona : MonoBehaviour
 		while (i < 1200)
 		{
 			yield return new WaitForSeconds(0.5f);
-			if (!skora.renderer.isVisible)
+			if (!skora.renderer.isVisible && !headshot.activeSelf)
 			{
 				UnityEngine.Object.Destroy(cialo);
 				break;

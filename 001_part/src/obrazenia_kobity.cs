@@ -167,7 +167,8 @@ public class obrazenia_kobity : MonoBehaviour
     }
     /// <summary>
     /// Removes the body once its skin is off screen so it never vanishes in view; checks every 0.5
-    /// s up to 1200 times, about 10 minutes, then leaves it.
+    /// s up to 1200 times, about 10 minutes, then leaves it. It waits while glowa's headshot marker
+    /// shows, so glowa can hide it.
     /// </summary>
     public IEnumerator znikaj()
     {
@@ -176,7 +177,7 @@ public class obrazenia_kobity : MonoBehaviour
         {
 
             yield return new WaitForSeconds(.5f);
-            if (!skora.renderer.isVisible)
+            if (!skora.renderer.isVisible && !headshot.activeSelf)
             {
                 Destroy(cialo);
 

@@ -166,7 +166,7 @@ public class obrazenia_tuto : MonoBehaviour
     }
     /// <summary>
     /// Checks every 0.5 s, up to 1200 times, and removes the body only when its skin is not on
-    /// screen.
+    /// screen and glowa's headshot marker is hidden.
     /// </summary>
     public IEnumerator znikaj()
     {
@@ -175,7 +175,7 @@ public class obrazenia_tuto : MonoBehaviour
         {
 
             yield return new WaitForSeconds(.5f);
-            if (!skora.renderer.isVisible)
+            if (!skora.renderer.isVisible && !headshot.activeSelf)
             {
                 Destroy(cialo);
 
