@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 [Serializable]
 public class m_wyniki_back : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
 [Serializable]
 public class m_wyniki_local : MonoBehaviour
 {
