@@ -16,10 +16,6 @@ public class fo : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject reload;
     public FMOD_StudioEventEmitter cos;
 
-    public fo()
-    {
-    }
-
     public virtual void Start()
     {
         // Scene index 3 starts with 3 rounds, every other scene with 9.
@@ -171,9 +167,5 @@ public class fo : UnityEngine.MonoBehaviour
         kolor.a = 0.117f;
         this.reload.guiTexture.color = kolor;
         yield break;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -51,10 +51,6 @@ public partial class gra_dzwiekistop : MonoBehaviour
 
 	public FMOD_StudioEventEmitter cos;
 
-	public gra_dzwiekistop()
-	{
-	}
-
 	/// <summary>
 	/// Stops the FMOD emitter on each of the twenty-two listed objects, one after another. Every
 	/// field must be assigned and carry an FMOD_StudioEventEmitter, or the first missing one throws

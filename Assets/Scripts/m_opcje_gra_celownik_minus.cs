@@ -36,8 +36,4 @@ public class m_opcje_gra_celownik_minus : MonoBehaviour
             celownik.transform.localScale = scaleY;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -26,7 +26,4 @@ public class m_quit : MonoBehaviour
 			yield return new WaitForSeconds(0.012f);
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

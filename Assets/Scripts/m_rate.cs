@@ -18,7 +18,4 @@ public class m_rate : MonoBehaviour
 		PlayerPrefs.SetInt("zaglosowal", 1);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.BrisaFen.RealGunShooter");
 	}
-	public virtual void Main()
-	{
-	}
 }

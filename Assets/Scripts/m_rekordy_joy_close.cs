@@ -21,7 +21,4 @@ public class m_rekordy_joy_close : MonoBehaviour
 		yield return new WaitForSeconds((float) 1);
 		podklad.SetActive(false);
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -9,7 +9,4 @@ public class m_wyniki : MonoBehaviour
 		// Moves the camera to the score view; m_wyniki_back plays the reverse clip.
 		kamera.animation.Play("kamera_rekordy");
 	}
-	public virtual void Main()
-	{
-	}
 }

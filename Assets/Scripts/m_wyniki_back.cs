@@ -9,7 +9,4 @@ public class m_wyniki_back : MonoBehaviour
 		// Returns the camera from the score view opened by m_wyniki.
 		kamera.animation.Play("kamera_rekordy_back");
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -19,7 +19,4 @@ public class m_wyniki_local : MonoBehaviour
 		yield return new WaitForSeconds((float) 1);
 		close.animation.Play("m_joy_close_pokaz");
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -14,7 +14,4 @@ public class moreanim : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -215,7 +215,4 @@ public class obrazenia : MonoBehaviour
 		kolor.b = 0.5f;
 		czaszka.guiTexture.color = kolor;
 	}
-	public virtual void Main()
-	{
-	}
 }

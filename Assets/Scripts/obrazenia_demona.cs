@@ -194,7 +194,4 @@ public class obrazenia_demona : MonoBehaviour
 		kolor.b = 0.5f;
 		czaszka.guiTexture.color = kolor;
 	}
-	public virtual void Main()
-	{
-	}
 }

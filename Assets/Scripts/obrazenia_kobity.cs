@@ -217,8 +217,5 @@ public class obrazenia_kobity : MonoBehaviour
 
 
     }
-    public void Main()
-    {
-    }
 
 }

@@ -47,7 +47,4 @@ public class obrazenia_stoi : MonoBehaviour
             Destroy(cialo);
         }
     }
-    public void Main()
-    {
-    }
 }

@@ -214,7 +214,4 @@ public class obrazenia_tuto : MonoBehaviour
 
 
     }
-    public void Main()
-    {
-    }
 }

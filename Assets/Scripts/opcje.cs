@@ -349,7 +349,4 @@ public class opcje : MonoBehaviour
             i++;
         }
     }
-    public void Main()
-    {
-    }
 }

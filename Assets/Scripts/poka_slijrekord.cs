@@ -35,7 +35,4 @@ public class poka_slijrekord : MonoBehaviour
             PlayerPrefs.SetInt("pokazanyshare", 0);
         }
     }
-    public void Main()
-    {
-    }
 }

@@ -22,7 +22,4 @@ public class skip_intro : MonoBehaviour
         Application.LoadLevel(3);
 
     }
-    public void Main()
-    {
-    }
 }

@@ -4,10 +4,6 @@
 [System.Serializable]
 public class strzalka_znika : UnityEngine.MonoBehaviour
 {
-    public strzalka_znika()
-    {
-    }
-
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         if (other.gameObject.tag == "zombie" || other.gameObject.tag == "zombie_rece" || other.gameObject.tag == "zombie_nogi")
@@ -17,10 +13,6 @@ public class strzalka_znika : UnityEngine.MonoBehaviour
     }
 
     public virtual void Update()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }

@@ -30,8 +30,4 @@ public class test_fps : UnityEngine.MonoBehaviour
             this.dt -= (1.0f / this.updateRate);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

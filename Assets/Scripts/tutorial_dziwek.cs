@@ -4,10 +4,6 @@ public class tutorial_dziwek : UnityEngine.MonoBehaviour
     public UnityEngine.AudioClip dzwiek;
     public bool puszczony;
 
-    public tutorial_dziwek()
-    {
-    }
-
     public virtual void Start()
     {
         this.StartCoroutine_Auto(this.wykryj());
@@ -41,9 +37,5 @@ public class tutorial_dziwek : UnityEngine.MonoBehaviour
             }
             i++;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

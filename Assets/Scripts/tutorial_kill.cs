@@ -1,10 +1,6 @@
 [System.Serializable]
 public class tutorial_kill : UnityEngine.MonoBehaviour
 {
-    public tutorial_kill()
-    {
-    }
-
     /// <summary>
     /// After 66 s, if fewer than 4 kills are counted, the kill hint dims in.
     /// </summary>
@@ -16,9 +12,5 @@ public class tutorial_kill : UnityEngine.MonoBehaviour
             this.animation.Play("przyciemnienie_tutorial_kill");
         }
         yield break;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -8,10 +8,6 @@ public class tutorial_zakonczenie : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject joypole;
     public UnityEngine.GameObject rekazpistoletem;
 
-    public tutorial_zakonczenie()
-    {
-    }
-
     public virtual void Start()
     {
         this.skoncz = false;
@@ -63,9 +59,5 @@ public class tutorial_zakonczenie : UnityEngine.MonoBehaviour
         yield return new UnityEngine.WaitForSeconds(44.5f);
         // Plays the idle arm pose at 44.5 s.
         this.rekazpistoletem.animation.Play("rekazpistoletem_luz");
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -3,10 +3,6 @@ public class wykryj_kobite : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject kobita;
 
-    public wykryj_kobite()
-    {
-    }
-
     public virtual void Start()
     {
         this.StartCoroutine_Auto(this.wykryj());
@@ -34,9 +30,5 @@ public class wykryj_kobite : UnityEngine.MonoBehaviour
             }
             i++;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

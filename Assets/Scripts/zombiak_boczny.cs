@@ -11,10 +11,6 @@ public class zombiak_boczny : UnityEngine.MonoBehaviour
     public static bool kieruj;
     public zombiak_idzie cos;
 
-    public zombiak_boczny()
-    {
-    }
-
     public virtual System.Collections.IEnumerator Start()
     {
         bool y = true;
@@ -54,9 +50,5 @@ public class zombiak_boczny : UnityEngine.MonoBehaviour
             this.cos = ((zombiak_idzie)(this.zombiak.GetComponent(typeof(zombiak_idzie))));
             this.cos.wylkolizje();
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -25,10 +25,6 @@ public class zombiak_idzie : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject ryk9;
     public FMOD_StudioEventEmitter cos;
 
-    public zombiak_idzie()
-    {
-    }
-
     public virtual System.Collections.IEnumerator Start()
     {
         bool y = true;
@@ -196,9 +192,5 @@ public class zombiak_idzie : UnityEngine.MonoBehaviour
     public virtual void wylkolizje()
     {
         zombiak_idzie.kolizja = false;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -25,10 +25,6 @@ public class zombiak_idzie_tuto : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject ryk9;
     public FMOD_StudioEventEmitter cos;
 
-    public zombiak_idzie_tuto()
-    {
-    }
-
     public virtual void Start()
     {
         this.zgoda = true;
@@ -142,9 +138,5 @@ public class zombiak_idzie_tuto : UnityEngine.MonoBehaviour
     public virtual void wylkolizje()
     {
         zombiak_idzie_tuto.kolizja = false;
-    }
-
-    public virtual void Main()
-    {
     }
 }
