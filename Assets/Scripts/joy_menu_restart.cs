@@ -51,8 +51,8 @@ public class joy_menu_restart : MonoBehaviour
 				PlayerPrefs.SetInt("kills_torsoshots", opcje.torsoshot);
 				PlayerPrefs.SetInt("kills_handshots", opcje.handshot);
 				PlayerPrefs.SetInt("kills_legshots", opcje.legshot);
-				PlayerPrefs.SetInt("kills_celnosc", ((int)Mathf.Floor(opcje.trafiono / opcje.strzalow * 100)));
-				PlayerPrefs.SetInt("kills_total", ((int)roboczy));
+				PlayerPrefs.SetInt("kills_celnosc", (int)Mathf.Floor(opcje.trafiono / opcje.strzalow * 100));
+				PlayerPrefs.SetInt("kills_total", (int)roboczy);
 			}
 			// Also strictly greater: an equal score keeps the old record.
 			if ((roboczy <= PlayerPrefs.GetInt("pkt_total")) == false)
@@ -63,8 +63,8 @@ public class joy_menu_restart : MonoBehaviour
 				PlayerPrefs.SetInt("pkt_torsoshots", opcje.torsoshot);
 				PlayerPrefs.SetInt("pkt_handshots", opcje.handshot);
 				PlayerPrefs.SetInt("pkt_legshots", opcje.legshot);
-				PlayerPrefs.SetInt("pkt_celnosc", ((int)Mathf.Floor(opcje.trafiono / opcje.strzalow * 100)));
-				PlayerPrefs.SetInt("pkt_total", ((int)roboczy));
+				PlayerPrefs.SetInt("pkt_celnosc", (int)Mathf.Floor(opcje.trafiono / opcje.strzalow * 100));
+				PlayerPrefs.SetInt("pkt_total", (int)roboczy);
 			}
 			wyniki.SetActive(true);
 			x = GameObject.Find("headshots_w");

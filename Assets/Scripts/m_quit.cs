@@ -13,16 +13,16 @@ public class m_quit : MonoBehaviour
 		// during the one-second wait before quitting.
 		StartCoroutine_Auto(fadeout());
 		przyciemnienie.animation.Play("przyciemnienie_stop");
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		Application.Quit();
 	}
 	public virtual IEnumerator fadeout()
 	{
 		// Steps 0.01 every 0.012 s, so from volume 1 the loop ends after about 100 steps, roughly
 		// 1.2 s.
-		while (((Component) tlo).audio.volume > 0)
+		while (tlo.audio.volume > 0)
 		{
-			((Component) tlo).audio.volume = ((Component) tlo).audio.volume - 0.01f;
+			tlo.audio.volume = tlo.audio.volume - 0.01f;
 			yield return new WaitForSeconds(0.012f);
 		}
 	}

@@ -8,12 +8,12 @@ public class m_rate : MonoBehaviour
 		// Hidden until "byltutrial" is nonzero, and hidden for good once "zaglosowal" is 1.
 		if (PlayerPrefs.GetInt("byltutrial") == 0 || PlayerPrefs.GetInt("zaglosowal") == 1)
 		{
-			((Component) this).gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 	public virtual void OnMouseDown()
 	{
-		((Component) this).gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		// Setting the flag before opening the page keeps the button hidden on every later Start.
 		PlayerPrefs.SetInt("zaglosowal", 1);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.BrisaFen.RealGunShooter");

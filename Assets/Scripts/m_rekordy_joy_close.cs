@@ -18,7 +18,7 @@ public class m_rekordy_joy_close : MonoBehaviour
 		kills.animation.Play("m_wyniki_schowaj");
 		pkt.animation.Play("m_wyniki_schowaj");
 		close.animation.Play("m_joy_close_ukryj");
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		podklad.SetActive(false);
 	}
 }

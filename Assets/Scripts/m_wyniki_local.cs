@@ -16,7 +16,7 @@ public class m_wyniki_local : MonoBehaviour
 		podklad.SetActive(true);
 		kills.animation.Play("wyniki_pokaz");
 		pkt.animation.Play("wyniki_pokaz");
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		close.animation.Play("m_joy_close_pokaz");
 	}
 }

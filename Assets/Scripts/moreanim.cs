@@ -8,7 +8,7 @@ public class moreanim : MonoBehaviour
 		// The link animation plays only when "pominintro" is 0 or not yet set.
 		if (PlayerPrefs.GetInt("pominintro") == 0)
 		{
-			((Component) this).gameObject.animation.Play("menu_link");
+			gameObject.animation.Play("menu_link");
 		}
 	}
 	public virtual void Update()

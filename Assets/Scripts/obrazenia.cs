@@ -45,7 +45,7 @@ public class obrazenia : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		int v;
-		if (((Component) other).gameObject.tag == "pocisk")
+		if (other.gameObject.tag == "pocisk")
 		{
 			cialo.animation.Stop();
 			cos2 = (zombiak_idzie) cialo.GetComponent(typeof(zombiak_idzie));
@@ -138,20 +138,20 @@ public class obrazenia : MonoBehaviour
 				kills.guiText.text = opcje.zabitych.ToString();
 				// The part is taken from this object's name, so renaming a hit-zone object in the
 				// scene stops its hit from counting in these stats.
-				if (((UnityEngine.Object) this).name == "glowa")
+				if (name == "glowa")
 				{
 					opcje.headshot++;
 					StartCoroutine_Auto(glowa());
 				}
-				if (((UnityEngine.Object) this).name == "brzuch" || ((UnityEngine.Object) this).name == "klata")
+				if (name == "brzuch" || name == "klata")
 				{
 					opcje.torsoshot++;
 				}
-				if (((UnityEngine.Object) this).name == "bipol_L" || ((UnityEngine.Object) this).name == "bipol_R" || ((UnityEngine.Object) this).name == "przedramie_L" || ((UnityEngine.Object) this).name == "przedramie_R")
+				if (name == "bipol_L" || name == "bipol_R" || name == "przedramie_L" || name == "przedramie_R")
 				{
 					opcje.handshot++;
 				}
-				if (((UnityEngine.Object) this).name == "udo_L" || ((UnityEngine.Object) this).name == "udo_R" || ((UnityEngine.Object) this).name == "lyda_L" || ((UnityEngine.Object) this).name == "lyda_R")
+				if (name == "udo_L" || name == "udo_R" || name == "lyda_L" || name == "lyda_R")
 				{
 					opcje.legshot++;
 				}
@@ -168,7 +168,7 @@ public class obrazenia : MonoBehaviour
 			{
 				rb.isKinematic = false;
 			}
-			((Component) this).rigidbody.AddForce(pocisk.transform.forward * 70000);
+			rigidbody.AddForce(pocisk.transform.forward * 70000);
 			StartCoroutine_Auto(znikaj());
 		}
 	}
@@ -206,7 +206,7 @@ public class obrazenia : MonoBehaviour
 		kolor = czaszka.guiTexture.color;
 		kolor.b = 0;
 		czaszka.guiTexture.color = kolor;
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		headshot.SetActive(false);
 		kolor = czaszka.guiTexture.color;
 		kolor.g = 0.5f;

@@ -44,7 +44,7 @@ public class obrazenia_demona : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		int v;
-		if (((Component) other).gameObject.tag == "pocisk")
+		if (other.gameObject.tag == "pocisk")
 		{
 			cialo.animation.Stop();
 			cos2 = (demon_idzie) cialo.GetComponent(typeof(demon_idzie));
@@ -120,21 +120,21 @@ public class obrazenia_demona : MonoBehaviour
 				}
 				opcje.zabitych++;
 				kills.guiText.text = opcje.zabitych.ToString();
-				if (((UnityEngine.Object) this).name == "glowa")
+				if (name == "glowa")
 				{
 					opcje.headshot++;
 					StartCoroutine_Auto(glowa());
 				}
-				if (((UnityEngine.Object) this).name == "brzuch" || ((UnityEngine.Object) this).name == "klata")
+				if (name == "brzuch" || name == "klata")
 				{
 					opcje.torsoshot++;
 				}
 				// Arm hits here use "reka_L" and "reka_R", where the zombie uses "przedramie".
-				if (((UnityEngine.Object) this).name == "bipol_L" || ((UnityEngine.Object) this).name == "bipol_R" || ((UnityEngine.Object) this).name == "reka_L" || ((UnityEngine.Object) this).name == "reka_R")
+				if (name == "bipol_L" || name == "bipol_R" || name == "reka_L" || name == "reka_R")
 				{
 					opcje.handshot++;
 				}
-				if (((UnityEngine.Object) this).name == "udo_L" || ((UnityEngine.Object) this).name == "udo_R" || ((UnityEngine.Object) this).name == "lyda_L" || ((UnityEngine.Object) this).name == "lyda_R")
+				if (name == "udo_L" || name == "udo_R" || name == "lyda_L" || name == "lyda_R")
 				{
 					opcje.legshot++;
 				}
@@ -150,7 +150,7 @@ public class obrazenia_demona : MonoBehaviour
 			{
 				rb.isKinematic = false;
 			}
-			((Component) this).rigidbody.AddForce(pocisk.transform.forward * 70000);
+			rigidbody.AddForce(pocisk.transform.forward * 70000);
 			StartCoroutine_Auto(znikaj());
 		}
 	}
@@ -185,7 +185,7 @@ public class obrazenia_demona : MonoBehaviour
 		kolor = czaszka.guiTexture.color;
 		kolor.b = 0;
 		czaszka.guiTexture.color = kolor;
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		headshot.SetActive(false);
 		kolor = czaszka.guiTexture.color;
 		kolor.g = 0.5f;

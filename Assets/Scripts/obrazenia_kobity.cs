@@ -152,7 +152,7 @@ public class obrazenia_kobity : MonoBehaviour
 
             // Every child rigidbody goes non-kinematic at once so the whole body goes limp as a
             // ragdoll.
-            rbs = (Component[])cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
+            rbs = cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
 
 
 

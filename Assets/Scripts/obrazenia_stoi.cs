@@ -23,7 +23,7 @@ public class obrazenia_stoi : MonoBehaviour
         {
             cialo.animation.Stop();
 
-            rbs = (Component[])cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
+            rbs = cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
 
             for (int i = 0; i < rbs.Length; i++)
                 ((Rigidbody)rbs[i]).isKinematic = false;
@@ -37,7 +37,7 @@ public class obrazenia_stoi : MonoBehaviour
                 ((Rigidbody)rbs[i]).drag = 2;
 
 
-            colid = (Component[])cialo.gameObject.GetComponentsInChildren(typeof(Collider));
+            colid = cialo.gameObject.GetComponentsInChildren(typeof(Collider));
 
             for (int i = 0; i < colid.Length; i++)
                 ((Collider)colid[i]).isTrigger = true;

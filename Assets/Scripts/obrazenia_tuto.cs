@@ -152,7 +152,7 @@ public class obrazenia_tuto : MonoBehaviour
 
 
             // All child rigidbodies go non-kinematic, which also blocks a second count.
-            rbs = (Component[])cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
+            rbs = cialo.gameObject.GetComponentsInChildren(typeof(Rigidbody));
 
 
 

@@ -143,7 +143,7 @@ public class zombiak_przedni : MonoBehaviour
 						kamera.GetComponent<AudioSource>().PlayOneShot(smierc3_audio);
 					}
 					opcje.uderzyl = true;
-					kamera.GetComponent<Rigidbody>().AddForce(zombiak.transform.forward*(int)UnityEngine.Random.Range(6000,25000));
+					kamera.GetComponent<Rigidbody>().AddForce(zombiak.transform.forward*UnityEngine.Random.Range(6000,25000));
 					przyciski.GetComponent<Animation>().Play("przyciski_schowaj");
 				// A pistol that is mid-reload needs the separate hide clip played on its base
 				// object.
