@@ -106,20 +106,18 @@ czekaj = false;
 
  public IEnumerator zoomuj() {
 
-bool cos = true;
-	
 rekazpistoletem.animation.Stop();
 rekazpistoletem.animation.Play("rekazpistoletem_zoomuj");
 StartCoroutine (cel());
 
 
 	// Steps of 2 every 0.01 seconds; from 60 this stops at 24, one step past 25.
-	while (kamera.camera.fieldOfView > 25 && zoom == cos){
+	while (kamera.camera.fieldOfView > 25 && zoom == true){
 					
 			
 			// If the player toggles back mid-zoom, this loop ends and zoomujminus pushes the view
 			// back up.
-			if (zoom == cos)
+			if (zoom == true)
 kamera.camera.fieldOfView = kamera.camera.fieldOfView - 2;
 			yield return new WaitForSeconds (0.01f);
 		
@@ -128,20 +126,19 @@ kamera.camera.fieldOfView = kamera.camera.fieldOfView - 2;
 					
 					// The idle aiming pose is played only if aiming was not cancelled during the
 					// wait.
-					if (zoom == cos)
+					if (zoom == true)
 	rekazpistoletem.animation.Play("rekazpistoletem_zoomuj_luz");
 	
 	}
 	
  public IEnumerator cel() {
 float i;
-bool or = true;
  Color @as;
 
 	//lub czekaj
-	while (celownik.guiTexture.color.a > 0 && zoom == or){
+	while (celownik.guiTexture.color.a > 0 && zoom == true){
 	
-	if (zoom == or)
+	if (zoom == true)
 	{
 	// Alpha drops 0.05 per step, so from 1 it reaches 0 in about 20 steps.
 	i = celownik.guiTexture.color.a - 0.05f;

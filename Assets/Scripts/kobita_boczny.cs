@@ -17,14 +17,12 @@ public class kobita_boczny : MonoBehaviour {
  /// </summary>
  public IEnumerator Start ()
  {
- bool ok = true;
- 
 kieruj = true;
 int super;
 
  for (super = 0; super < 500050; super ++)
  {
-if (kieruj == ok)
+if (kieruj == true)
 {
 
 // After a hit, steering continues only during the jump animation and aims at the jump target

@@ -23,7 +23,6 @@ public class kobita_idzie : MonoBehaviour {
 	 /// Walks forward each step while idz is set; zatrzym clears it for good.
 	 /// </summary>
 	 public IEnumerator Start () {
- bool ok = true;
  	zgoda = true;
  idz = true;
  
@@ -36,7 +35,7 @@ speed = generator.glownyspeed;
  //petla potemu ze wylacza sie co Update false po zahaczeniu trigera
 for (super = 0; super < 500050; super ++){
 	// A turn coroutine starts every step, but zgoda lets only one run at a time.
-	if (idz == ok)
+	if (idz == true)
 	{
 		//idze do przodu
 		transform.position += transform.forward * (0.4f*speed);
@@ -49,9 +48,8 @@ yield return new WaitForSeconds(0.01f);
 }
 }
  public IEnumerator losowyskret () {
- bool ok = true;
 //sprawdza czy moze skrecec
-if (kolizja == false && zgoda == ok)
+if (kolizja == false && zgoda == true)
 {
 //czy wylacza klocka
 kobita_boczny.kieruj = false;

@@ -65,8 +65,6 @@ void  OnTriggerStay ( Collider other   )
 /// </summary>
 IEnumerator OnTriggerEnter ( Collider other   )
     {
-		bool czy=true;
-		
         if(other.gameObject.tag=="city" || other.gameObject.tag=="zombie_nogi")
         {
 		
@@ -92,7 +90,7 @@ IEnumerator OnTriggerEnter ( Collider other   )
 			// Set once and never cleared here, so a second "stop" contact cannot start a second
 			// attack loop on the same enemy.
 			napieprza=true;
-			if(opcje.uderzyl==czy)
+			if(opcje.uderzyl==true)
 			{
 			zombiak.animation.Play("kobita_stoi");
 			muz= (FMOD_StudioEventEmitter)atak1_audio.GetComponent(typeof(FMOD_StudioEventEmitter));
@@ -108,7 +106,7 @@ IEnumerator OnTriggerEnter ( Collider other   )
 			wykrywaczprawy.SetActive (false);
 			// Only an enemy with a kinematic rigidbody attacks, and only while the player still
 			// has health.
-			if(zombiak.rigidbody.isKinematic==czy && generator.zycie>0)
+			if(zombiak.rigidbody.isKinematic==true && generator.zycie>0)
 			StartCoroutine(animuj_atak());
 
 		
@@ -124,14 +122,14 @@ IEnumerator OnTriggerEnter ( Collider other   )
 			{
 			kamerabank.animation.Play("kamera_ciepie");
 			
-			if(opcje.czykrew==czy)
+			if(opcje.czykrew==true)
 			krewnaekranie();
 			
 			}
 		
 			
 			
-			if(opcje.uderzyl==czy)
+			if(opcje.uderzyl==true)
 			if(!zombiak.animation.IsPlaying("kobita_skacze"))
 			
 			{
@@ -142,11 +140,11 @@ IEnumerator OnTriggerEnter ( Collider other   )
 			muz.Stop();
 			
 			}
-		if(zombiak.rigidbody.isKinematic==czy && generator.zycie>0 && !gra_koniec_menu.wychodzi)
+		if(zombiak.rigidbody.isKinematic==true && generator.zycie>0 && !gra_koniec_menu.wychodzi)
 		{
 		// Random.Range with ints excludes the top, so each hit takes 1 to 11 health.
 		generator.zycie-=Random.Range(1, 12);
-		if(opcje.czywibra==czy)	Handheld.Vibrate();
+		if(opcje.czywibra==true)	Handheld.Vibrate();
 		zyciepasek.guiText.text=generator.zycie.ToString(); }
 		
 		// Death runs once: opcje.uderzyl is set true below and this check needs it false.
@@ -339,9 +337,7 @@ public void krewnaekranie()
 {
 
 
-bool czy=true;
-
-if(jest_polewej.czysa==czy)
+if(jest_polewej.czysa==true)
 {
 int los=Random.Range(1, 5);
 
@@ -355,7 +351,7 @@ else if(los==4)
 StartCoroutine(lewychlust4());
 }
 
-if(jest_poprawej.czysa==czy)
+if(jest_poprawej.czysa==true)
 {
 int los2=Random.Range(1, 5);
 

@@ -13,9 +13,7 @@ public class krew_pocisk : MonoBehaviour
 	/// </summary>
 	void  OnTriggerEnter ( Collider other   )
     {
-        bool agc=true;
-
-    	if(opcje.czykrew==agc)
+    	if(opcje.czykrew==true)
 		{
 		if((other.gameObject.tag=="zombie" || other.gameObject.tag=="zombie_nogi" || other.gameObject.tag=="zombie_rece"))
 		{

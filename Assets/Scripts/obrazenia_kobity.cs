@@ -47,7 +47,6 @@ public class obrazenia_kobity : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter(Collider other)
     {
-        bool tak = true;
         int los;
 
         if (other.gameObject.tag == "pocisk")
@@ -63,7 +62,7 @@ public class obrazenia_kobity : MonoBehaviour
 
             // The body rigidbody is kinematic until a hit sets every child rigidbody non-kinematic
             // below, so later hits skip the counting and sounds.
-            if (cialo.rigidbody.isKinematic == tak)
+            if (cialo.rigidbody.isKinematic == true)
             {
                 // One fewer living enemy for the spawner to track.
                 generator.iluchodzi--;

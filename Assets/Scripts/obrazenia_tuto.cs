@@ -48,7 +48,6 @@ public class obrazenia_tuto : MonoBehaviour
     public GameObject headshot;
     public void OnTriggerEnter(Collider other)
     {
-        bool tak = true;
         int los;
 
         if (other.gameObject.tag == "pocisk")
@@ -57,7 +56,7 @@ public class obrazenia_tuto : MonoBehaviour
             cialo.animation.Stop();
 
             // Only the first hit counts, while the body is still kinematic.
-            if (cialo.rigidbody.isKinematic == tak)
+            if (cialo.rigidbody.isKinematic == true)
             {
                 generator.iluchodzi--;
 

@@ -59,7 +59,6 @@ public class opcje : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        bool tak = true;
         sercewali = false;
         szybkodycha = false;
         StartCoroutine(waliserce());
@@ -84,7 +83,7 @@ public class opcje : MonoBehaviour
         else
             czygyro = true;
 
-        if (czygyro == tak)
+        if (czygyro == true)
             joypole.SetActive(false);
 
         
@@ -273,8 +272,6 @@ public class opcje : MonoBehaviour
     /// </summary>
     public IEnumerator fadein()
     {
-        bool tak = true;
-
         yield return new WaitForSeconds(1);
 
         if (PlayerPrefs.GetInt("audio_tlo") > 0)
@@ -282,7 +279,7 @@ public class opcje : MonoBehaviour
             {
                 tlo.volume += 0.001f;
                 yield return new WaitForSeconds(0.1f);
-                if (gra_koniec_menu.wychodzi == tak)
+                if (gra_koniec_menu.wychodzi == true)
                 {
                     break;
                 }
@@ -296,8 +293,6 @@ public class opcje : MonoBehaviour
     /// </summary>
     public IEnumerator waliserce()
     {
-        bool tak = true;
-
         yield return new WaitForSeconds(3);
 
         int i = 0;
@@ -318,8 +313,8 @@ public class opcje : MonoBehaviour
                 sercebaza.volume = ((100 - (zyciowa * 1.667f)) / 100);
                 sercebaza.pitch = ((300 - (zyciowa * 2.5f)) / 100);
             }
-            if (generator.zycie >= 60 || uderzyl == tak)
-                if (sercewali == tak)
+            if (generator.zycie >= 60 || uderzyl == true)
+                if (sercewali == true)
                 {
                     sercewali = false;
                     sercebaza.Stop();
@@ -338,8 +333,8 @@ public class opcje : MonoBehaviour
                 // At health 10 breathing volume is (100-30)/100 = 0.7; at 33 it is about 0.
                 oddechbaza.volume = ((100 - (zyciowa * 3)) / 100);
             }
-            if (generator.zycie >= 33 || uderzyl == tak)
-                if (szybkodycha == tak)
+            if (generator.zycie >= 33 || uderzyl == true)
+                if (szybkodycha == true)
                 {
                     szybkodycha = false;
                     oddechbaza.Stop();

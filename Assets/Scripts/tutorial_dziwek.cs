@@ -19,14 +19,13 @@ public class tutorial_dziwek : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator wykryj()
     {
-        bool y = true;
         int i = 0;
         while (i < 8000)
         {
             yield return new UnityEngine.WaitForSeconds(0.5f);
             // isVisible is true if any camera renders the object, including the scene view in the
             // editor.
-            if (this.renderer.isVisible == y)
+            if (this.renderer.isVisible == true)
             {
                 if (!this.puszczony)
                 {

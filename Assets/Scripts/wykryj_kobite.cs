@@ -18,12 +18,11 @@ public class wykryj_kobite : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator wykryj()
     {
-        bool y = true;
         int i = 0;
         while (i < 1200)
         {
             yield return new UnityEngine.WaitForSeconds(0.5f);
-            if (this.renderer.isVisible == y)
+            if (this.renderer.isVisible == true)
             {
                 this.kobita.SetActive(true);
                 break;

@@ -13,12 +13,11 @@ public class zombiak_boczny : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        bool y = true;
         zombiak_boczny.kieruj = true;
         int i = 0;
         while (i < 500050)
         {
-            if (zombiak_boczny.kieruj == y)
+            if (zombiak_boczny.kieruj == true)
             {
                 // Slerp fraction is 0.01 × speed per 0.01 s step; speed 1 closes about 1% of the
                 // remaining angle each step.

@@ -27,7 +27,6 @@ public class zombiak_idzie : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        bool y = true;
         this.zgoda = true;
         this.idz = true;
         zombiak_idzie.speed = generator.glownyspeed;
@@ -37,7 +36,7 @@ public class zombiak_idzie : UnityEngine.MonoBehaviour
         // more.
         while (i < 500050)
         {
-            if (this.idz == y)
+            if (this.idz == true)
             {
                 // Each step moves 0.4 × speed units, e.g. speed 1 gives 0.4 units per step.
                 this.transform.position = (this.transform.position + (this.transform.forward * (0.4f * zombiak_idzie.speed)));
@@ -52,8 +51,7 @@ public class zombiak_idzie : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator losowyskret()
     {
-        bool y = true;
-        if (!zombiak_idzie.kolizja && this.zgoda == y)
+        if (!zombiak_idzie.kolizja && this.zgoda == true)
         {
             // Steering toward the player is turned off for all zombies during the turn and turned
             // back on 1–2 s after it.

@@ -66,7 +66,6 @@ public class zombiak_przedni : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider other)
 	{
-		bool b = true;
 		if (other.gameObject.tag == "city" || other.gameObject.tag == "zombie_nogi") {
 			cos = (zombiak_idzie)zombiak.GetComponent(typeof(zombiak_idzie));
 			cos.wlkolizje ();
@@ -90,7 +89,7 @@ public class zombiak_przedni : MonoBehaviour
 			wykrywaczlewy.SetActive (false);
 			wykrywaczprawy.SetActive (false);
 			// Only a kinematic zombie attacks, and only while the player still has health.
-			if (zombiak.GetComponent<Rigidbody>().isKinematic == b && generator.zycie > 0) {
+			if (zombiak.GetComponent<Rigidbody>().isKinematic == true && generator.zycie > 0) {
 				if (zombiak.GetComponent<Animation>().IsPlaying ("zombi_biegnie")) {
 					zombiak.GetComponent<Animation>().Play("zombi_atak1");
 					muz = (FMOD_StudioEventEmitter)atak1_audio.GetComponent(typeof(FMOD_StudioEventEmitter));
@@ -108,15 +107,15 @@ public class zombiak_przedni : MonoBehaviour
 				// blood.
 				if (!opcje.uderzyl && !gra_koniec_menu.wychodzi) {
 				kamerabank.GetComponent<Animation>().Play("kamera_ciepie");
-				if (opcje.czykrew == b) {
+				if (opcje.czykrew == true) {
 					krewnaekranie ();
 				}
 			}
 				
-				if (zombiak.GetComponent<Rigidbody>().isKinematic == b && generator.zycie > 0 && !gra_koniec_menu.wychodzi) {
+				if (zombiak.GetComponent<Rigidbody>().isKinematic == true && generator.zycie > 0 && !gra_koniec_menu.wychodzi) {
 				// Int Range excludes the upper bound, so each hit costs 3 to 14 health.
 				generator.zycie -= UnityEngine.Random.Range (3, 15);
-				if (opcje.czywibra == b) {
+				if (opcje.czywibra == true) {
 					Handheld.Vibrate ();
 				}
 				zyciepasek.GetComponent<GUIText>().text = generator.zycie.ToString ();
@@ -197,8 +196,7 @@ public class zombiak_przedni : MonoBehaviour
 	/// </summary>
 	public virtual void krewnaekranie ()
 	{
-		bool g = true;
-		if (jest_polewej.czysa == g) {
+		if (jest_polewej.czysa == true) {
 			int x = UnityEngine.Random.Range (1, 5);
 			if (x == 1) {
 				StartCoroutine(lewychlust1());
@@ -210,7 +208,7 @@ public class zombiak_przedni : MonoBehaviour
 				StartCoroutine(lewychlust4());
 			}
 		}
-		if (jest_poprawej.czysa == g) {
+		if (jest_poprawej.czysa == true) {
 			int x = UnityEngine.Random.Range (1, 5);
 			if (x == 1) {
 				StartCoroutine(prawychlust1());
