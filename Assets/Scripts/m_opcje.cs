@@ -88,9 +88,6 @@ public class m_opcje : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		int intTemp2;
-		int intTemp7;
-		
 		// First-run defaults. Awake runs before Start, so on a first run Awake has already stored
 		// "grafa" as 1. This block overwrites it with 4, and the quality switch below applies that
 		// value.
@@ -114,31 +111,27 @@ public class m_opcje : MonoBehaviour
 		// struct, so it is copied, changed and assigned back.
 		if (PlayerPrefs.GetInt("czyvibra") == 1)
 		{
-			var colTemp = vibra_on.renderer.material.color;
-			float floatTemp0;
-			colTemp.a = floatTemp0 = 1;
-			vibra_on.renderer.material.color = colTemp;
-			var colTemp2 = vibra_off.renderer.material.color;
-			float floatTemp1;
-			colTemp2.a = floatTemp1 = 0.3f;
-			vibra_off.renderer.material.color = colTemp2;
+			var kolor = vibra_on.renderer.material.color;
+			kolor.a = 1;
+			vibra_on.renderer.material.color = kolor;
+			kolor = vibra_off.renderer.material.color;
+			kolor.a = 0.3f;
+			vibra_off.renderer.material.color = kolor;
 		}
 		else
 		{
-			var tempAttrib0 = vibra_on.renderer.material.color;
-			float attrib0;
-			tempAttrib0.a = attrib0 = 0.3f;
-			vibra_on.renderer.material.color = tempAttrib0;
-			var tempAttrib1 = vibra_off.renderer.material.color;
-			float attrib1;
-			tempAttrib1.a = attrib1 = 1;
-			vibra_off.renderer.material.color = tempAttrib1;
+			var kolor = vibra_on.renderer.material.color;
+			kolor.a = 0.3f;
+			vibra_on.renderer.material.color = kolor;
+			kolor = vibra_off.renderer.material.color;
+			kolor.a = 1;
+			vibra_off.renderer.material.color = kolor;
 		}
 
 		// Crosshair style runs 1..6, and exactly one of the six objects stays active. Any other
 		// value leaves their active states as they were.
-		intTemp2 = PlayerPrefs.GetInt("celownik");
-		if (intTemp2 == 1)
+		int rodzaj = PlayerPrefs.GetInt("celownik");
+		if (rodzaj == 1)
 		{
 			celownik1.SetActive(true);
 			celownik2.SetActive(false);
@@ -147,7 +140,7 @@ public class m_opcje : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp2 == 2)
+		else if (rodzaj == 2)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(true);
@@ -156,7 +149,7 @@ public class m_opcje : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp2 == 3)
+		else if (rodzaj == 3)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -165,7 +158,7 @@ public class m_opcje : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp2 == 4)
+		else if (rodzaj == 4)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -174,7 +167,7 @@ public class m_opcje : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp2 == 5)
+		else if (rodzaj == 5)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -183,7 +176,7 @@ public class m_opcje : MonoBehaviour
 			celownik5.SetActive(true);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp2 == 6)
+		else if (rodzaj == 6)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -195,116 +188,96 @@ public class m_opcje : MonoBehaviour
 		
 		// Size steps 1..10 map to a scale of 0.5 + 0.1 × step on x and y, so 5 gives 1.0 and 10
 		// gives 1.5. z is left unchanged.
-		intTemp7 = PlayerPrefs.GetInt("celownikz");
-		if (intTemp7 == 1)
+		int rozmiar = PlayerPrefs.GetInt("celownikz");
+		if (rozmiar == 1)
 		{
-			var tempAttrib2 = celownik.transform.localScale;
-			float attrib2;
-			tempAttrib2.x = attrib2 = 0.6f;
-			celownik.transform.localScale = tempAttrib2;
-			var tempAttrib3 = celownik.transform.localScale;
-			float attrib3;
-			tempAttrib3.y = attrib3 = 0.6f;
-			celownik.transform.localScale = tempAttrib3;
+			var skala = celownik.transform.localScale;
+			skala.x = 0.6f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 0.6f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 2)
+		else if (rozmiar == 2)
 		{
-			var tempAttrib4 = celownik.transform.localScale;
-			float attrib4;
-			tempAttrib4.x = attrib4 = 0.7f;
-			celownik.transform.localScale = tempAttrib4;
-			var tempAttrib5 = celownik.transform.localScale;
-			float attrib5;
-			tempAttrib5.y = attrib5 = 0.7f;
-			celownik.transform.localScale = tempAttrib5;
+			var skala = celownik.transform.localScale;
+			skala.x = 0.7f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 0.7f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 3)
+		else if (rozmiar == 3)
 		{
-			var tempAttrib6 = celownik.transform.localScale;
-			float attrib6;
-			tempAttrib6.x = attrib6 = 0.8f;
-			celownik.transform.localScale = tempAttrib6;
-			var tempAttrib7 = celownik.transform.localScale;
-			float attrib7;
-			tempAttrib7.y = attrib7 = 0.8f;
-			celownik.transform.localScale = tempAttrib7;
+			var skala = celownik.transform.localScale;
+			skala.x = 0.8f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 0.8f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 4)
+		else if (rozmiar == 4)
 		{
-			var tempAttrib8 = celownik.transform.localScale;
-			float attrib8;
-			tempAttrib8.x = attrib8 = 0.9f;
-			celownik.transform.localScale = tempAttrib8;
-			var tempAttrib9 = celownik.transform.localScale;
-			float attrib9;
-			tempAttrib9.y = attrib9 = 0.9f;
-			celownik.transform.localScale = tempAttrib9;
+			var skala = celownik.transform.localScale;
+			skala.x = 0.9f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 0.9f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 5)
+		else if (rozmiar == 5)
 		{
-			var tempAttrib10 = celownik.transform.localScale;
-			float attrib10;
-			tempAttrib10.x = attrib10 = 1;
-			celownik.transform.localScale = tempAttrib10;
-			var tempAttrib11 = celownik.transform.localScale;
-			float attrib11;
-			tempAttrib11.y = attrib11 = 1;
-			celownik.transform.localScale = tempAttrib11;
+			var skala = celownik.transform.localScale;
+			skala.x = 1;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 6)
+		else if (rozmiar == 6)
 		{
-			var tempAttrib12 = celownik.transform.localScale;
-			float attrib12;
-			tempAttrib12.x = attrib12 = 1.1f;
-			celownik.transform.localScale = tempAttrib12;
-			var tempAttrib13 = celownik.transform.localScale;
-			float attrib13;
-			tempAttrib13.y = attrib13 = 1.1f;
-			celownik.transform.localScale = tempAttrib13;
+			var skala = celownik.transform.localScale;
+			skala.x = 1.1f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1.1f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 7)
+		else if (rozmiar == 7)
 		{
-			var tempAttrib14 = celownik.transform.localScale;
-			float attrib14;
-			tempAttrib14.x = attrib14 = 1.2f;
-			celownik.transform.localScale = tempAttrib14;
-			var tempAttrib15 = celownik.transform.localScale;
-			float attrib15;
-			tempAttrib15.y = attrib15 = 1.2f;
-			celownik.transform.localScale = tempAttrib15;
+			var skala = celownik.transform.localScale;
+			skala.x = 1.2f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1.2f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 8)
+		else if (rozmiar == 8)
 		{
-			var tempAttrib16 = celownik.transform.localScale;
-			float attrib16;
-			tempAttrib16.x = attrib16 = 1.3f;
-			celownik.transform.localScale = tempAttrib16;
-			var tempAttrib17 = celownik.transform.localScale;
-			float attrib17;
-			tempAttrib17.y = attrib17 = 1.3f;
-			celownik.transform.localScale = tempAttrib17;
+			var skala = celownik.transform.localScale;
+			skala.x = 1.3f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1.3f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 9)
+		else if (rozmiar == 9)
 		{
-			var tempAttrib18 = celownik.transform.localScale;
-			float attrib18;
-			tempAttrib18.x = attrib18 = 1.4f;
-			celownik.transform.localScale = tempAttrib18;
-			var tempAttrib19 = celownik.transform.localScale;
-			float attrib19;
-			tempAttrib19.y = attrib19 = 1.4f;
-			celownik.transform.localScale = tempAttrib19;
+			var skala = celownik.transform.localScale;
+			skala.x = 1.4f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1.4f;
+			celownik.transform.localScale = skala;
 		}
-		else if (intTemp7 == 10)
+		else if (rozmiar == 10)
 		{
-			var tempAttrib20 = celownik.transform.localScale;
-			float attrib20;
-			tempAttrib20.x = attrib20 = 1.5f;
-			celownik.transform.localScale = tempAttrib20;
-			var tempAttrib21 = celownik.transform.localScale;
-			float attrib21;
-			tempAttrib21.y = attrib21 = 1.5f;
-			celownik.transform.localScale = tempAttrib21;
+			var skala = celownik.transform.localScale;
+			skala.x = 1.5f;
+			celownik.transform.localScale = skala;
+			skala = celownik.transform.localScale;
+			skala.y = 1.5f;
+			celownik.transform.localScale = skala;
 		}
 		// The size range is 1..10. Plus is hidden at 10 or above and minus below 2, so the buttons
 		// cannot step outside the scale table.
@@ -370,38 +343,38 @@ public class m_opcje : MonoBehaviour
 			glewo.SetActive(true);
 		}
 		// Level n shows its label and sets quality index n − 1, so 4 "GOOD" sets index 3.
-		var intTemp4 = PlayerPrefs.GetInt("grafa");
-		if (intTemp4 == 1)
+		var poziom = PlayerPrefs.GetInt("grafa");
+		if (poziom == 1)
 		{
 			detale.GetComponent<TextMesh>().text = "FASTEST";
 			detalec.GetComponent<TextMesh>().text = "FASTEST";
 			QualitySettings.SetQualityLevel(0);
 		}
-		else if (intTemp4 == 2)
+		else if (poziom == 2)
 		{
 			detale.GetComponent<TextMesh>().text = "FAST";
 			detalec.GetComponent<TextMesh>().text = "FAST";
 			QualitySettings.SetQualityLevel(1);
 		}
-		else if (intTemp4 == 3)
+		else if (poziom == 3)
 		{
 			detale.GetComponent<TextMesh>().text = "SIMPLE";
 			detalec.GetComponent<TextMesh>().text = "SIMPLE";
 			QualitySettings.SetQualityLevel(2);
 		}
-		else if (intTemp4 == 4)
+		else if (poziom == 4)
 		{
 			detale.GetComponent<TextMesh>().text = "GOOD";
 			detalec.GetComponent<TextMesh>().text = "GOOD";
 			QualitySettings.SetQualityLevel(3);
 		}
-		else if (intTemp4 == 5)
+		else if (poziom == 5)
 		{
 			detale.GetComponent<TextMesh>().text = "BEAUTIFUL";
 			detalec.GetComponent<TextMesh>().text = "BEAUTIFUL";
 			QualitySettings.SetQualityLevel(4);
 		}
-		else if (intTemp4 == 6)
+		else if (poziom == 6)
 		{
 			detale.GetComponent<TextMesh>().text = "FANTASTIC";
 			detalec.GetComponent<TextMesh>().text = "FANTASTIC";
@@ -436,26 +409,22 @@ public class m_opcje : MonoBehaviour
 		// on.
 		if (PlayerPrefs.GetInt("czykrew") == 1)
 		{
-			var tempAttrib22 = blood_on.renderer.material.color;
-			float attrib22;
-			tempAttrib22.a = attrib22 = 1;
-			blood_on.renderer.material.color = tempAttrib22;
-			var tempAttrib23 = blood_off.renderer.material.color;
-			float attrib23;
-			tempAttrib23.a = attrib23 = 0.3f;
-			blood_off.renderer.material.color = tempAttrib23;
+			var kolor = blood_on.renderer.material.color;
+			kolor.a = 1;
+			blood_on.renderer.material.color = kolor;
+			kolor = blood_off.renderer.material.color;
+			kolor.a = 0.3f;
+			blood_off.renderer.material.color = kolor;
 			krew.SetActive(true);
 		}
 		else
 		{
-			var tempAttrib24 = blood_on.renderer.material.color;
-			float attrib24;
-			tempAttrib24.a = attrib24 = 0.3f;
-			blood_on.renderer.material.color = tempAttrib24;
-			var tempAttrib25 = blood_off.renderer.material.color;
-			float attrib25;
-			tempAttrib25.a = attrib25 = 1;
-			blood_off.renderer.material.color = tempAttrib25;
+			var kolor = blood_on.renderer.material.color;
+			kolor.a = 0.3f;
+			blood_on.renderer.material.color = kolor;
+			kolor = blood_off.renderer.material.color;
+			kolor.a = 1;
+			blood_off.renderer.material.color = kolor;
 			krew.SetActive(false);
 		}
 		

@@ -22,10 +22,10 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("celownik", 6);
 		}
-		var intTemp5 = PlayerPrefs.GetInt("celownik");
+		var rodzaj = PlayerPrefs.GetInt("celownik");
 		// Exactly one of the six crosshair objects is active afterwards, matching the logic in
 		// m_opcje.Start.
-		if (intTemp5 == 1)
+		if (rodzaj == 1)
 		{
 			celownik1.SetActive(true);
 			celownik2.SetActive(false);
@@ -34,7 +34,7 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp5 == 2)
+		else if (rodzaj == 2)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(true);
@@ -43,7 +43,7 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp5 == 3)
+		else if (rodzaj == 3)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -52,7 +52,7 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp5 == 4)
+		else if (rodzaj == 4)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -61,7 +61,7 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 			celownik5.SetActive(false);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp5 == 5)
+		else if (rodzaj == 5)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
@@ -70,7 +70,7 @@ public class m_opcje_gra_celownik_lewo : MonoBehaviour
 			celownik5.SetActive(true);
 			celownik6.SetActive(false);
 		}
-		else if (intTemp5 == 6)
+		else if (rodzaj == 6)
 		{
 			celownik1.SetActive(false);
 			celownik2.SetActive(false);
