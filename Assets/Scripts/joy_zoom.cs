@@ -133,7 +133,7 @@ kamera.camera.fieldOfView = kamera.camera.fieldOfView - 2;
 	
  public IEnumerator cel() {
 float i;
- Color @as;
+ Color kolor;
 
 	//lub czekaj
 	while (celownik.guiTexture.color.a > 0 && zoom == true){
@@ -142,9 +142,9 @@ float i;
 	{
 	// Alpha drops 0.05 per step, so from 1 it reaches 0 in about 20 steps.
 	i = celownik.guiTexture.color.a - 0.05f;
-	@as = celownik.guiTexture.color;
-	@as.a = i;
-	celownik.guiTexture.color = @as;
+	kolor = celownik.guiTexture.color;
+	kolor.a = i;
+	celownik.guiTexture.color = kolor;
 	}
 	yield return new WaitForSeconds (0.01f);
 		}
@@ -177,7 +177,7 @@ StartCoroutine (celminus());
 	public IEnumerator celminus() {
 	
 	float i;
-		Color @as;
+		Color kolor;
 				
 	
 	//lub czekaj
@@ -187,9 +187,9 @@ StartCoroutine (celminus());
 	if (zoom == false)
 	{
 	i = celownik.guiTexture.color.a + 0.05f;
-	@as = celownik.guiTexture.color;
-	@as.a = i;
-	celownik.guiTexture.color = @as;
+	kolor = celownik.guiTexture.color;
+	kolor.a = i;
+	celownik.guiTexture.color = kolor;
 	}
 	yield return new WaitForSeconds (0.01f);
 		}

@@ -13,26 +13,22 @@ public class m_gyro : MonoBehaviour
 		// The selected mode is shown at full alpha and the other at 0.3.
 		if (PlayerPrefs.GetInt("czygyro")==1)
 		{
-		byte  wartosc2=1;
 		Color kolor = gyro.renderer.material.color;
-		kolor.a=wartosc2;
+		kolor.a=1;
 		gyro.renderer.material.color=kolor;
 		
-		float wartosc=0.3f;
 		Color kolor2 = classic.renderer.material.color;
-		kolor2.a=wartosc;
+		kolor2.a=0.3f;
 		classic.renderer.material.color=kolor2;
 		}
 		else
 		{
-		float wartosc=0.3f;
 		Color kolor = gyro.renderer.material.color;
-		kolor.a=wartosc;
+		kolor.a=0.3f;
 		gyro.renderer.material.color=kolor;
 		
-		byte  wartosc2=1;
 		Color kolor2 = classic.renderer.material.color;
-		kolor2.a=wartosc2;
+		kolor2.a=1;
 		classic.renderer.material.color=kolor2;
 		}
 		
@@ -58,28 +54,24 @@ public class m_gyro : MonoBehaviour
         if(PlayerPrefs.GetInt("czygyro")==0)
         {
         PlayerPrefs.SetInt("czygyro", 1);
-		byte  wartosc=1;
 		Color kolor = gyro.renderer.material.color;
-		kolor.a=wartosc;
+		kolor.a=1;
 		gyro.renderer.material.color=kolor;
 		
-		float wartosc2=0.3f;
 		Color kolor2 = classic.renderer.material.color;
-		kolor2.a=wartosc2;
+		kolor2.a=0.3f;
 		classic.renderer.material.color=kolor2;
         }
         else 
         {
         PlayerPrefs.SetInt("czygyro", 0);
         
-        float wartosc=0.3f;
 		Color kolor = gyro.renderer.material.color;
-		kolor.a=wartosc;
+		kolor.a=0.3f;
 		gyro.renderer.material.color=kolor;
 		
-		byte  wartosc2=1;
 		Color kolor2 = classic.renderer.material.color;
-		kolor2.a=wartosc2;
+		kolor2.a=1;
 		classic.renderer.material.color=kolor2;
         }
         
