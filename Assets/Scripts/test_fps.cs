@@ -1,9 +1,11 @@
+using UnityEngine;
+
 /// <summary>
 /// Frame counter updated four times a second: fps = frames / elapsed, e.g. 15 frames over 0.26 s
 /// gives about 57.7.
 /// </summary>
 [System.Serializable]
-public class test_fps : UnityEngine.MonoBehaviour
+public class test_fps : MonoBehaviour
 {
     public int frameCount = 0;
     public float dt = 0.0f;
@@ -12,22 +14,22 @@ public class test_fps : UnityEngine.MonoBehaviour
 
     public test_fps()
     {
-        this.updateRate = 4.0f;
+        updateRate = 4.0f;
     }
 
     public virtual void Update()
     {
         // The text shows the value from the previous window, so it lags by up to one window.
-        this.guiText.text = this.fps.ToString();
-        this.frameCount++;
-        this.dt += UnityEngine.Time.deltaTime;
-        if (this.dt > (1.0f / this.updateRate))
+        guiText.text = fps.ToString();
+        frameCount++;
+        dt += Time.deltaTime;
+        if (dt > (1.0f / updateRate))
         {
-            this.fps = (this.frameCount / this.dt);
-            this.frameCount = 0;
+            fps = frameCount / dt;
+            frameCount = 0;
             // Subtracting the window instead of zeroing keeps the leftover time, so windows do not
             // drift.
-            this.dt -= (1.0f / this.updateRate);
+            dt -= 1.0f / updateRate;
         }
     }
 }

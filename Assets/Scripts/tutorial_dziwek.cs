@@ -1,12 +1,15 @@
+using UnityEngine;
+using System.Collections;
+
 [System.Serializable]
-public class tutorial_dziwek : UnityEngine.MonoBehaviour
+public class tutorial_dziwek : MonoBehaviour
 {
-    public UnityEngine.AudioClip dzwiek;
+    public AudioClip dzwiek;
     public bool puszczony;
 
     public virtual void Start()
     {
-        this.StartCoroutine_Auto(this.wykryj());
+        StartCoroutine_Auto(wykryj());
     }
 
     public virtual void Update()
@@ -17,21 +20,21 @@ public class tutorial_dziwek : UnityEngine.MonoBehaviour
     /// Polls visibility every 0.5 s for up to 8000 tries (about 67 minutes) and plays the cue once,
     /// the first time this renderer is visible.
     /// </summary>
-    public virtual System.Collections.IEnumerator wykryj()
+    public virtual IEnumerator wykryj()
     {
         int i = 0;
         while (i < 8000)
         {
-            yield return new UnityEngine.WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             // isVisible is true if any camera renders the object, including the scene view in the
             // editor.
-            if (this.renderer.isVisible == true)
+            if (renderer.isVisible == true)
             {
-                if (!this.puszczony)
+                if (!puszczony)
                 {
-                    this.audio.PlayOneShot(this.dzwiek);
+                    audio.PlayOneShot(dzwiek);
                 }
-                this.puszczony = true;
+                puszczony = true;
                 break;
             }
             i++;

@@ -1,16 +1,18 @@
+using UnityEngine;
+using System.Collections;
+
 [System.Serializable]
-public class tutorial_kill : UnityEngine.MonoBehaviour
+public class tutorial_kill : MonoBehaviour
 {
     /// <summary>
     /// After 66 s, if fewer than 4 kills are counted, the kill hint dims in.
     /// </summary>
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
-        yield return new UnityEngine.WaitForSeconds(66);
+        yield return new WaitForSeconds(66);
         if (intro_opcje.zabitych < 4)
         {
-            this.animation.Play("przyciemnienie_tutorial_kill");
+            animation.Play("przyciemnienie_tutorial_kill");
         }
-        yield break;
     }
 }

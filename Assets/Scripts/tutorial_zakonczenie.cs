@@ -1,43 +1,46 @@
+using UnityEngine;
+using System.Collections;
+
 [System.Serializable]
-public class tutorial_zakonczenie : UnityEngine.MonoBehaviour
+public class tutorial_zakonczenie : MonoBehaviour
 {
     public bool skoncz;
-    public UnityEngine.GameObject przyciemnienie;
-    public UnityEngine.GameObject przyciski;
-    public UnityEngine.AudioSource tlo;
-    public UnityEngine.GameObject joypole;
-    public UnityEngine.GameObject rekazpistoletem;
+    public GameObject przyciemnienie;
+    public GameObject przyciski;
+    public AudioSource tlo;
+    public GameObject joypole;
+    public GameObject rekazpistoletem;
 
     public virtual void Start()
     {
-        this.skoncz = false;
-        this.StartCoroutine_Auto(this.petla());
-        this.StartCoroutine_Auto(this.aktywujluz());
+        skoncz = false;
+        StartCoroutine_Auto(petla());
+        StartCoroutine_Auto(aktywujluz());
     }
 
     /// <summary>
     /// From 70 s on, checks every 2 s for more than 3 kills; then hides buttons, shows the finish
     /// clip, fades music and loads scene 1 after a total of 11 s.
     /// </summary>
-    public virtual System.Collections.IEnumerator petla()
+    public virtual IEnumerator petla()
     {
-        yield return new UnityEngine.WaitForSeconds(70);
-        while (!this.skoncz)
+        yield return new WaitForSeconds(70);
+        while (!skoncz)
         {
-            yield return new UnityEngine.WaitForSeconds(2);
+            yield return new WaitForSeconds(2);
             if (intro_opcje.zabitych > 3)
             {
-                this.przyciski.animation.Play("przyciski_schowaj");
-                yield return new UnityEngine.WaitForSeconds(1);
-                this.animation.Play("ok_tutorial");
-                yield return new UnityEngine.WaitForSeconds(7);
-                this.StartCoroutine_Auto(this.fadeout());
-                this.przyciemnienie.animation.Play("przyciemnienie_stop");
-                yield return new UnityEngine.WaitForSeconds(3);
+                przyciski.animation.Play("przyciski_schowaj");
+                yield return new WaitForSeconds(1);
+                animation.Play("ok_tutorial");
+                yield return new WaitForSeconds(7);
+                StartCoroutine_Auto(fadeout());
+                przyciemnienie.animation.Play("przyciemnienie_stop");
+                yield return new WaitForSeconds(3);
                 // Loading the scene destroys this object, so the loop never repeats after a
                 // success.
-                UnityEngine.PlayerPrefs.SetInt("byltutrial", 1);
-                UnityEngine.Application.LoadLevel(1);
+                PlayerPrefs.SetInt("byltutrial", 1);
+                Application.LoadLevel(1);
             }
         }
     }
@@ -45,19 +48,19 @@ public class tutorial_zakonczenie : UnityEngine.MonoBehaviour
     /// <summary>
     /// Lowers volume by 0.01 every 0.1 s, so full volume takes about 10 s to reach zero.
     /// </summary>
-    public virtual System.Collections.IEnumerator fadeout()
+    public virtual IEnumerator fadeout()
     {
-        while (this.tlo.audio.volume > 0)
+        while (tlo.audio.volume > 0)
         {
-            this.tlo.audio.volume = this.tlo.audio.volume - 0.01f;
-            yield return new UnityEngine.WaitForSeconds(0.1f);
+            tlo.audio.volume = tlo.audio.volume - 0.01f;
+            yield return new WaitForSeconds(0.1f);
         }
     }
 
-    public virtual System.Collections.IEnumerator aktywujluz()
+    public virtual IEnumerator aktywujluz()
     {
-        yield return new UnityEngine.WaitForSeconds(44.5f);
+        yield return new WaitForSeconds(44.5f);
         // Plays the idle arm pose at 44.5 s.
-        this.rekazpistoletem.animation.Play("rekazpistoletem_luz");
+        rekazpistoletem.animation.Play("rekazpistoletem_luz");
     }
 }

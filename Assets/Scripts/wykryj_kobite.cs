@@ -1,11 +1,14 @@
+using UnityEngine;
+using System.Collections;
+
 [System.Serializable]
-public class wykryj_kobite : UnityEngine.MonoBehaviour
+public class wykryj_kobite : MonoBehaviour
 {
-    public UnityEngine.GameObject kobita;
+    public GameObject kobita;
 
     public virtual void Start()
     {
-        this.StartCoroutine_Auto(this.wykryj());
+        StartCoroutine_Auto(wykryj());
     }
 
     public virtual void Update()
@@ -16,15 +19,15 @@ public class wykryj_kobite : UnityEngine.MonoBehaviour
     /// Checks visibility every 0.5 s for up to 1200 tries (about 10 minutes) and activates the
     /// target once on first sight.
     /// </summary>
-    public virtual System.Collections.IEnumerator wykryj()
+    public virtual IEnumerator wykryj()
     {
         int i = 0;
         while (i < 1200)
         {
-            yield return new UnityEngine.WaitForSeconds(0.5f);
-            if (this.renderer.isVisible == true)
+            yield return new WaitForSeconds(0.5f);
+            if (renderer.isVisible == true)
             {
-                this.kobita.SetActive(true);
+                kobita.SetActive(true);
                 break;
             }
             i++;
