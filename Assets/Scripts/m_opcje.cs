@@ -77,8 +77,8 @@ public class m_opcje : MonoBehaviour
 			PlayerPrefs.SetInt("grafa", 1);
 		}
 		QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("grafa") - 1);
-		// -1 is SleepTimeout.NeverSleep, which keeps the device screen on while this scene runs.
-		Screen.sleepTimeout = -1;
+		// Keeps the device screen on while this scene runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public virtual void OnMouseDown()

@@ -111,6 +111,8 @@ namespace UnityEngine
 		internal static void Reset() { width = 1280; height = 720; orientation = ScreenOrientation.LandscapeLeft; sleepTimeout = -2; }
 	}
 
+	public static class SleepTimeout { public const int NeverSleep = -1; }
+
 	public static class SystemInfo
 	{
 		/// <summary>Whether the device has a gyroscope; the host sets it.</summary>
