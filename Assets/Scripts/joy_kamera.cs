@@ -48,10 +48,10 @@ public partial class joy_kamera : MonoBehaviour
 		// When two or more fingers are down, the second touch wins, so the look finger can share
 		// the screen with a button press.
 		if (Input.touchCount == 1)
-			if (!(Input.GetTouch(0).position.x >= Screen.width / 1.25f))
+			if (Input.GetTouch(0).position.x < Screen.width / 1.25f)
 				mousePosition = Input.GetTouch(0).position;
 		if (Input.touchCount > 1)
-			if (!(Input.GetTouch(1).position.x >= Screen.width / 1.25f))
+			if (Input.GetTouch(1).position.x < Screen.width / 1.25f)
 				mousePosition = Input.GetTouch(1).position;
 		return mousePosition;
 	}
@@ -60,7 +60,7 @@ public partial class joy_kamera : MonoBehaviour
 	{
 		if (!czygyro)
 		{
-			if (Input.touchCount > 0 && !(Input.GetTouch(0).position.x >= Screen.width / 1.25f))
+			if (Input.touchCount > 0 && Input.GetTouch(0).position.x < Screen.width / 1.25f)
 			{
 				// The drag delta is turned into viewport units before it moves this object, and
 				// the object is then clamped to the min/max box.
@@ -74,16 +74,16 @@ public partial class joy_kamera : MonoBehaviour
 				transform.position = position;
 				lastMousePosition = GetClampedMousePosition();
 				// Caps the camera's upward tilt at 274 degrees, which covers the 270 to 274 band.
-				if (!(kamera.transform.localEulerAngles.x < 270))
-					if (!(kamera.transform.localEulerAngles.x > 273.999f))
+				if (kamera.transform.localEulerAngles.x >= 270)
+					if (kamera.transform.localEulerAngles.x <= 273.999f)
 					{
 						Vector3 katy = kamera.transform.localEulerAngles;
 						katy.x = 274;
 						kamera.transform.localEulerAngles = katy;
 					}
 				// Caps the downward tilt at 60 degrees, which covers the 60 to 90 band.
-				if (!(kamera.transform.localEulerAngles.x < 60.001f))
-					if (!(kamera.transform.localEulerAngles.x > 90))
+				if (kamera.transform.localEulerAngles.x >= 60.001f)
+					if (kamera.transform.localEulerAngles.x <= 90)
 					{
 						Vector3 katy = kamera.transform.localEulerAngles;
 						katy.x = 60;
@@ -105,7 +105,7 @@ public partial class joy_kamera : MonoBehaviour
 					poziomo = ((position.x - minX) / (maxX - minX) - 0.5f) * i;
 					// Past 1.48 degrees per frame in either direction, horizontal turning doubles
 					// so it speeds up near the box edges.
-					if (poziomo > 1.48f || !(poziomo >= -1.48f))
+					if (poziomo > 1.48f || poziomo < -1.48f)
 						poziomo *= 2;
 					float obrotPoziomy = kamera.transform.localEulerAngles.y + poziomo;
 					obrot = kamera.transform.localEulerAngles;

@@ -37,7 +37,7 @@ public class joy_menu_main : MonoBehaviour{
 		if(Application.loadedLevel != 3){
 			// The guard keeps the previous accuracy when no shots were fired, instead of dividing
 			// by zero.
-			if(!(opcje.strzalow <= 0)) opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
+			if(opcje.strzalow > 0) opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
 			// Score = 15 per kill, plus 9/5/3/2 per head/torso/hand/leg hit, plus kills times
 			// accuracy percent, floored. For example, 10 kills, 4 head hits and 80% accuracy give
 			// 150 + 36 + 8 = 194.
@@ -56,7 +56,7 @@ public class joy_menu_main : MonoBehaviour{
 				PlayerPrefs.SetInt("kills_celnosc",Mathf.FloorToInt(opcje.trafiono / opcje.strzalow * 100));
 				PlayerPrefs.SetInt("kills_total",(int)roboczy);
 			}
-			if(!(roboczy <= PlayerPrefs.GetInt("pkt_total"))){
+			if(roboczy > PlayerPrefs.GetInt("pkt_total")){
 				rekordpkt = true;
 				Debug.Log(PlayerPrefs.GetInt("pkt_total"));
 				Debug.Log(Mathf.Floor(opcje.zabitych * 15 + opcje.headshot * 9 + opcje.torsoshot * 5 + opcje.handshot * 3 + opcje.legshot * 2 + Mathf.Floor(opcje.zabitych * opcje.celownosc / 100)));
@@ -79,7 +79,7 @@ public class joy_menu_main : MonoBehaviour{
 			x.guiText.text = opcje.handshot.ToString();
 			x = GameObject.Find("legshots_w");
 			x.guiText.text = opcje.legshot.ToString();
-			if(!(opcje.strzalow <= 0)) opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
+			if(opcje.strzalow > 0) opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
 			x = GameObject.Find("celnosc_w");
 			x.guiText.text = Mathf.Floor(opcje.celownosc).ToString() + "%";
 			x = GameObject.Find("kills_w");

@@ -35,7 +35,7 @@ public class joy_menu_restart : MonoBehaviour
 		// Level 3 skips scoring and the results panel and goes straight to the fade and reload.
 		if (Application.loadedLevel != 3)
 		{
-			if (!(opcje.strzalow <= 0))
+			if (opcje.strzalow > 0)
 			{
 				opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
 			}
@@ -55,7 +55,7 @@ public class joy_menu_restart : MonoBehaviour
 				PlayerPrefs.SetInt("kills_total", (int)roboczy);
 			}
 			// Also strictly greater: an equal score keeps the old record.
-			if ((roboczy <= PlayerPrefs.GetInt("pkt_total")) == false)
+			if (roboczy > PlayerPrefs.GetInt("pkt_total"))
 			{
 				rekordpkt = true;
 				PlayerPrefs.SetInt("pkt_kills", opcje.zabitych);
@@ -75,7 +75,7 @@ public class joy_menu_restart : MonoBehaviour
 			x.guiText.text = opcje.handshot.ToString();
 			x = GameObject.Find("legshots_w");
 			x.guiText.text = opcje.legshot.ToString();
-			if (!(opcje.strzalow <= 0))
+			if (opcje.strzalow > 0)
 			{
 				opcje.celownosc = opcje.trafiono / opcje.strzalow * 100;
 			}
