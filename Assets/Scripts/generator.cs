@@ -80,25 +80,25 @@ public IEnumerator Start (){
 		while (iluchodzi > 3) {
 		yield return new WaitForSeconds(3);
 		}
-		// The int overload of Random.Range excludes its upper bound, so zz is 1 to 6 and every
+		// The int overload of Random.Range excludes its upper bound, so punkt is 1 to 6 and every
 		// branch below can be hit.
-		var zz = UnityEngine.Random.Range(1, 7);
+		var punkt = UnityEngine.Random.Range(1, 7);
 	 // Choice 1 spawns at the zombiak object's own transform rather than at a respawn point.
-	 if (zz == 1 ) {miejsce = zombiak;}
-      if (zz == 2 ) {miejsce = respawn2;}
-	 if (zz == 3 ) {miejsce = respawn3;}
-	 if (zz == 4 ) {miejsce = respawn4;}
-	  if (zz == 5 ) {miejsce = respawn5;}
-	   if (zz == 6 ) {miejsce = respawn6;}
+	 if (punkt == 1 ) {miejsce = zombiak;}
+      if (punkt == 2 ) {miejsce = respawn2;}
+	 if (punkt == 3 ) {miejsce = respawn3;}
+	 if (punkt == 4 ) {miejsce = respawn4;}
+	  if (punkt == 5 ) {miejsce = respawn5;}
+	   if (punkt == 6 ) {miejsce = respawn6;}
 	   
 		// Only the animation choice in the nowy_* methods reads this jittered speed. Playback
 		// speed uses glownyspeed itself.
 		faktspeed = glownyspeed * UnityEngine.Random.Range(0.7f,1.1f);
 		// Gives 1 to 3, which picks one of the three enemy kinds with equal chance.
-		var zzz = UnityEngine.Random.Range(1, 4);
-		if (zzz == 1 ){nowy_kobita ();}
-		if (zzz == 2 ){nowy_demon ();}
-		if (zzz == 3 ){nowy_zombi ();}
+		var rodzaj = UnityEngine.Random.Range(1, 4);
+		if (rodzaj == 1 ){nowy_kobita ();}
+		if (rodzaj == 2 ){nowy_demon ();}
+		if (rodzaj == 3 ){nowy_zombi ();}
 		// The next spawn comes after 0.9 to 1.4 times the current interval.
 		yield return new WaitForSeconds (czas * UnityEngine.Random.Range(0.9f,1.4f));
 		}else {break;}
@@ -543,14 +543,14 @@ public void nowy_kobita () {
 		if (faktspeed <= 5f) 
 		 {
 		  // Gives 1 to 4, because the upper bound is excluded.
-		  var zzz = UnityEngine.Random.Range(1, 5);
-			if (zzz == 1 ){pion.animation["kobita_idzie"].speed = glownyspeed * 0.9f;
+		  var wariant = UnityEngine.Random.Range(1, 5);
+			if (wariant == 1 ){pion.animation["kobita_idzie"].speed = glownyspeed * 0.9f;
 			pion.animation.Play("kobita_idzie");}
-			if (zzz == 2 ){pion.animation["kobita_idzie2"].speed = glownyspeed * 0.9f;
+			if (wariant == 2 ){pion.animation["kobita_idzie2"].speed = glownyspeed * 0.9f;
 			pion.animation.Play("kobita_idzie2");}
-			if (zzz == 3 ){pion.animation["kobita_idzie3"].speed = glownyspeed * 0.9f;
+			if (wariant == 3 ){pion.animation["kobita_idzie3"].speed = glownyspeed * 0.9f;
 			pion.animation.Play("kobita_idzie3");}
-			if (zzz == 4 ){pion.animation["kobita_idzie4"].speed = glownyspeed * 0.9f;
+			if (wariant == 4 ){pion.animation["kobita_idzie4"].speed = glownyspeed * 0.9f;
 			pion.animation.Play("kobita_idzie4");}
 			
 		 }

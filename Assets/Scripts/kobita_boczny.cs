@@ -18,9 +18,9 @@ public class kobita_boczny : MonoBehaviour {
  public IEnumerator Start ()
  {
 kieruj = true;
-int super;
+int i;
 
- for (super = 0; super < 500050; super ++)
+ for (i = 0; i < 500050; i ++)
  {
 if (kieruj == true)
 {

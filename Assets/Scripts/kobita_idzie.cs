@@ -31,9 +31,9 @@ speed = generator.glownyspeed;
  
  //ryczy co jakis czas co okreslona ilosc czasu
    	StartCoroutine (rycz () );	
- int super;
+ int i;
  //petla potemu ze wylacza sie co Update false po zahaczeniu trigera
-for (super = 0; super < 500050; super ++){
+for (i = 0; i < 500050; i ++){
 	// A turn coroutine starts every step, but zgoda lets only one run at a time.
 	if (idz == true)
 	{
@@ -97,33 +97,33 @@ if (rigidbody.isKinematic == false)
 break;
 
 // Picks one of six growls, 1 to 6 inclusive.
-int cosik = Random.Range (1, 7);
-if (cosik == 1){
+int n = Random.Range (1, 7);
+if (n == 1){
  cos = kryk1.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
 		}
-else if (cosik == 2){
+else if (n == 2){
  cos = kryk2.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
 		}
-else if (cosik == 3){
+else if (n == 3){
  cos = kryk3.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
 		}		
-else if (cosik == 4){
+else if (n == 4){
  cos = kryk4.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
 		}
- else if (cosik == 5){
+ else if (n == 5){
  cos = kryk5.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
 		}
- else if (cosik == 6){
+ else if (n == 6){
  cos = kryk6.GetComponent<FMOD_StudioEventEmitter>();
 	
 		cos.StartEvent ();
